@@ -1,0 +1,10 @@
+namespace Core
+{
+    /// <summary>
+    /// Takes no arguments, so the implementation supplies its own background data.
+    /// </summary>
+    public interface IBackgroundSetUpper
+    {
+        void SetUpObjects();
+    }
+}
