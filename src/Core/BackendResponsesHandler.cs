@@ -1,7 +1,6 @@
 using Core.Controllers;
-using Core.Data;
-using Core.Data.Providers;
-using Core.Models;
+using Data;
+using Models;
 
 namespace Core
 {

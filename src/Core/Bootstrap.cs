@@ -89,9 +89,9 @@ namespace Core
 
         private void SetupLinks()
         {
-            // testGame chooses between the test and production address pairs.
-            _resourcesStorageProvider.GetResourcesStorage.GameData.GameUrl = testGame ? WebRequestLinksConstants.TEST_REGISTRATION : WebRequestLinksConstants.PROD_REGISTRATION;
-            _resourcesStorageProvider.GetResourcesStorage.GameData.WSUrl = testGame ? WebRequestLinksConstants.TEST_WSGAME : WebRequestLinksConstants.PROD_WSGAME;
+            // GAME_URL and WS_URL, when set, override the built-in pair that testGame chooses.
+            _resourcesStorageProvider.GetResourcesStorage.GameData.GameUrl = System.Environment.GetEnvironmentVariable("GAME_URL") ?? (testGame ? WebRequestLinksConstants.TEST_REGISTRATION : WebRequestLinksConstants.PROD_REGISTRATION);
+            _resourcesStorageProvider.GetResourcesStorage.GameData.WSUrl = System.Environment.GetEnvironmentVariable("WS_URL") ?? (testGame ? WebRequestLinksConstants.TEST_WSGAME : WebRequestLinksConstants.PROD_WSGAME);
         }
 
         private void Update()

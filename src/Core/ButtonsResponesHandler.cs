@@ -1,6 +1,5 @@
-using Core.Data;
-using Core.Data.Providers;
-using Core.Models;
+using Data;
+using Models;
 using UnityEngine;
 using UnityEngine.UI;
 

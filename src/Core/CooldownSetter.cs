@@ -1,4 +1,3 @@
-using Animations;
 using Data;
 using Models;
 using System;

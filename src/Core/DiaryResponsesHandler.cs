@@ -1,5 +1,5 @@
 using Core.Controllers;
-using Core.Models;
+using Models;
 using System;
 using System.Collections.Generic;
 

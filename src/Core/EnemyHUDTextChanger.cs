@@ -1,4 +1,4 @@
-using Core.Models;
+using Models;
 
 namespace Core
 {

@@ -1,6 +1,5 @@
 using Data;
 using Models;
-using UI;
 namespace Core {
     /// <summary>
     /// Read-only view over GameData that also fills button and confirm descriptions when they

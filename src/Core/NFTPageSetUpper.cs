@@ -1,6 +1,6 @@
 using Core;
 using Core.Controllers;
-using Core.Models;
+using Models;
 using System.Collections.Generic;
 using UnityEngine;
 

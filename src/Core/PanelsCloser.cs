@@ -1,5 +1,4 @@
 using System;
-using UI;
 using UnityEngine;
 namespace Core {
     public class PanelsCloser {

@@ -1,6 +1,6 @@
-using Core.Data;
-using Core.Data.Providers;
-using Core.Models;
+using Data;
+using Core.Controllers;
+using Models;
 using System;
 using UnityEngine.UI;
 
@@ -281,7 +281,7 @@ namespace Core
             {
                 profileStatsChangeAnimator.PlayStatTextChangeAnimation(
                     _povideHudResources.GetPlayerViewStats().DefChangeText, playerStatsModel.def,
-                    _provideGameData.GetPreviousPlayerDef);
+                    _provideGameData.GetPreviousPlayerDef, false);
             }
         }
 

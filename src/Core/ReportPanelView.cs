@@ -1,7 +1,6 @@
 namespace Core
 {
 	using System;
-	using IProvide;
 	using TMPro;
 	using UnityEngine;
 	using UnityEngine.UI;

@@ -1,6 +1,5 @@
-using Core.Data;
-using Core.Data.Providers;
-using Core.Models;
+using Data;
+using Models;
 using UnityEngine;
 
 namespace Core
@@ -62,7 +61,7 @@ namespace Core
 
         private void ShowDebug(string problem)
         {
-            _assetSwitcher.Switch(UIPanelVariants.SERVER_DEBUGGER);
+            _assetSwitcher.Switch(UIPanelVariants.SERVER_DEBUGGER, true);
             _serverDebugService.SetDebugText(problem);
             _serverDebugService.SwitchRestartButton(true);
         }

@@ -1,4 +1,3 @@
-using Animations;
 using Data;
 
 namespace Core

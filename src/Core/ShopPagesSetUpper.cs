@@ -1,5 +1,5 @@
 using Core;
-using Core.Data;
+using Data;
 using UnityEngine;
 
 namespace Core

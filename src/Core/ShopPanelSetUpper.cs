@@ -1,4 +1,4 @@
-using Core.Data;
+using Data;
 
 namespace Core
 {

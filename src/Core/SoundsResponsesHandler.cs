@@ -1,4 +1,4 @@
-using Core.Models;
+using Models;
 using UnityEngine;
 
 namespace Core

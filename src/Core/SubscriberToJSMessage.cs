@@ -1,5 +1,4 @@
 using Models;
-using UI;
 namespace Core {
     /// <summary>
     /// Wires the message receiver to the timer and response handler; only the timer and handler are

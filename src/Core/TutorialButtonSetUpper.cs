@@ -56,7 +56,7 @@ namespace Core
             var stashButton = _assetProvider.GetAssetPrefab(ConstantsData.STASH_BUTTON, _resourcesStorageProvider).GetComponent<AButtonView>();
             stashButton.OnButtonPressed += delegate ()
             {
-                _tutorialShower.TryShowTutorial(Data.TutorialVariants.STASH_VISIT);
+                _tutorialShower.TryShowTutorial(TutorialVariants.STASH_VISIT);
             };
         }
 
@@ -65,16 +65,16 @@ namespace Core
             var leaveVisitButton = _assetProvider.GetAssetPrefab(ConstantsRequestButtonsData.DEPART, _resourcesStorageProvider).GetComponent<AButtonView>();
             leaveVisitButton.OnButtonPressed += delegate ()
             {
-                _tutorialShower.TryShowTutorial(Data.TutorialVariants.LEAVE_VISIT);
+                _tutorialShower.TryShowTutorial(TutorialVariants.LEAVE_VISIT);
             };
         }
 
         private void SetProfileButton()
         {
-            var profileButton = _assetProvider.GetAssetPrefab(Data.UIButtonVariants.STATS, _resourcesStorageProvider).GetComponent<AButtonView>();
+            var profileButton = _assetProvider.GetAssetPrefab(UIButtonVariants.STATS, _resourcesStorageProvider).GetComponent<AButtonView>();
             profileButton.OnButtonPressed += delegate ()
             {
-                _tutorialShower.TryShowTutorial(Data.TutorialVariants.PROFILE_VISIT);
+                _tutorialShower.TryShowTutorial(TutorialVariants.PROFILE_VISIT);
             };
         }
         private void SetShopButton()
@@ -82,7 +82,7 @@ namespace Core
             var shopButton = _assetProvider.GetAssetPrefab(ConstantsData.SHOP_BUTTON, _resourcesStorageProvider).GetComponent<AButtonView>();
             shopButton.OnButtonPressed += delegate ()
             {
-                _tutorialShower.TryShowTutorial(Data.TutorialVariants.SHOP_VISIT);
+                _tutorialShower.TryShowTutorial(TutorialVariants.SHOP_VISIT);
             };
         }
 
@@ -91,13 +91,13 @@ namespace Core
             _assetProvider.GetAssetPrefab(Data.UIWindowPanelVariants.PLAYER_PROFILE, _resourcesStorageProvider).
                 GetComponent<PlayerProfileView>().PanelButtons.Toggles[CrewButtonIndex].onValueChanged.AddListener(delegate (bool active)
                 {
-                    _tutorialShower.TryShowTutorial(Data.TutorialVariants.HIRE_VISIT);
+                    _tutorialShower.TryShowTutorial(TutorialVariants.HIRE_VISIT);
                 });
 
             var hireButton = _assetProvider.GetAssetPrefab(Data.DockGameplayButtonsVariants.HIRE, _resourcesStorageProvider).GetComponent<AButtonView>();
             hireButton.OnButtonPressed += delegate ()
             {
-                _tutorialShower.TryShowTutorial(Data.TutorialVariants.HIRE_VISIT);
+                _tutorialShower.TryShowTutorial(TutorialVariants.HIRE_VISIT);
             };
         }
 

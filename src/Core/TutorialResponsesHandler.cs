@@ -1,5 +1,4 @@
-using Core.Data.Providers;
-using Core.Models;
+using Models;
 
 namespace Core
 {

@@ -1,4 +1,4 @@
-using Core.Data;
+using Data;
 using System;
 using System.Collections;
 using System.Net.Sockets;

@@ -3,10 +3,10 @@ using UnityEngine;
 namespace Data
 {
     /// <summary>
-    /// Keyed by an int id rather than a name, so it does not implement IOneSpriteData.
+    /// Keyed by an int id; through IOneSpriteData the id is its name.
     /// </summary>
     [CreateAssetMenu(menuName = "StaticData/new CardSpriteStaticData", fileName = "CardSpriteStaticData")]
-    public class CardSpriteStaticData : ScriptableObject
+    public class CardSpriteStaticData : ScriptableObject, IOneSpriteData
     {
         public int CardName;
         public Sprite CardSprite;
@@ -14,5 +14,7 @@ namespace Data
         public int GetSpriteName => CardName;
 
         public Sprite GetSprite => CardSprite;
+
+        string IOneSpriteData.GetSpriteName => CardName.ToString();
     }
 }

@@ -1,5 +1,4 @@
 using Core.Controllers;
-using Core.UI;
 using Models;
 using UnityEngine;
 

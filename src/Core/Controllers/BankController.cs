@@ -1,12 +1,7 @@
 using Models;
-using UI.Views;
 using System;
-using Components.UI.TextButtonView;
-using Components.UI.ButtonView;
-using Components.SwitchButton;
 using System.Collections.Generic;
 using Core;
-using Core.Domain;
 using UnityEngine;
 
 namespace Core.Controllers

@@ -1,6 +1,4 @@
-using UI.Views;
 using UnityEngine;
-using Core.Domain;
 
 namespace Core.Controllers
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using Core.Models;
+using Models;
 using Data;
 using UnityEngine;
 

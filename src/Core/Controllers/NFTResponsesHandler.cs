@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Models;
-using UI.Views;
-using Core.Domain;
 using Data;
 using UnityEngine.EventSystems;
 

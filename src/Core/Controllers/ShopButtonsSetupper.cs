@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using Core.Models;
-using Core.ValuesStorage;
-using Core.Values;
+using Models;
 using Core.Controllers;
 using UnityEngine;
-using Core.Data;
-using Core.Managers;
+using Data;
 
 namespace Core.Controllers
 {

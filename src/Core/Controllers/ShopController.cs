@@ -1,6 +1,5 @@
-using Core.Data;
-using Core.Models;
-using static Core.Controllers.ArtifactsPanelSetUpper;
+using Data;
+using Models;
 
 namespace Core.Controllers
 {

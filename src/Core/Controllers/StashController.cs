@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Core.Data;
-using Core.Models;
-using Core.Values;
-using Core.Managers;
+using Data;
+using Models;
 using UnityEngine.Serialization;
-using UserPanel.CardView;
-using static Core.Controllers.ArtifactsPanelSetUpper;
 using UnityEngine;
 
 namespace Core.Controllers

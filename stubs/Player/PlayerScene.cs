@@ -1,0 +1,69 @@
+// Stand-in for the engine host's scene (not an engine scene file): the scene objects that hold
+// Core.Bootstrap and the objects its fields name, built through the engine stand-in.
+using System;
+using System.IO;
+using UnityEngine;
+
+namespace Player
+{
+    public static class PlayerScene
+    {
+        // The roots Bootstrap names, the Bootstrap object itself, the sound player, the analytics
+        // sender and the camera. Fields left unset are filled by the stand-in's fill rule.
+        private const string Scene = @"[
+  { ""name"": ""ui"" },
+  { ""name"": ""openWindow"" },
+  { ""name"": ""background"" },
+  { ""name"": ""gameOjects"" },
+  { ""name"": ""dockButtons"" },
+  { ""name"": ""Main Camera"", ""components"": [ { ""type"": ""UnityEngine.Camera"" } ] },
+  { ""name"": ""soundPlayer"", ""components"": [ { ""type"": ""SoundPlayer"", ""fields"": { ""sounds"": [
+    { ""Name"": ""GAMEPLAY_MUSIC"", ""AudioClip"": ""music"", ""AudioMixerGroup"": ""Music"", ""IsLoop"": true, ""AudioSource"": { ""name"": ""music"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""BUTTON_SOUND"", ""AudioClip"": ""button"", ""AudioMixerGroup"": ""UI"", ""AudioSource"": { ""name"": ""button"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""VOLLEY_SHOT"", ""AudioClip"": ""volleyShot"", ""AudioMixerGroup"": ""Effects"", ""AudioSource"": { ""name"": ""volleyShot"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""PLAYER_SHOT"", ""AudioClip"": ""playerShot"", ""AudioMixerGroup"": ""Effects"", ""AudioSource"": { ""name"": ""playerShot"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""PLAYER_HEAL"", ""AudioClip"": ""playerHeal"", ""AudioMixerGroup"": ""Effects"", ""AudioSource"": { ""name"": ""playerHeal"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""PLAYER_DAMAGED"", ""AudioClip"": ""playerDamaged"", ""AudioMixerGroup"": ""Effects"", ""AudioSource"": { ""name"": ""playerDamaged"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""ENEMY_DAMAGED"", ""AudioClip"": ""enemyDamaged"", ""AudioMixerGroup"": ""Effects"", ""AudioSource"": { ""name"": ""enemyDamaged"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""PLAYER_EVADE"", ""AudioClip"": ""playerEvade"", ""AudioMixerGroup"": ""Effects"", ""AudioSource"": { ""name"": ""playerEvade"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } },
+    { ""Name"": ""ENEMY_EVADE"", ""AudioClip"": ""enemyEvade"", ""AudioMixerGroup"": ""Effects"", ""AudioSource"": { ""name"": ""enemyEvade"", ""components"": [ { ""type"": ""UnityEngine.AudioSource"" } ] } }
+  ] } } ] },
+  { ""name"": ""statistics"", ""components"": [ { ""type"": ""Core.StatisticsSender"" } ] },
+  { ""name"": ""Bootstrap"", ""components"": [ { ""type"": ""Core.Bootstrap"", ""fields"": {
+    ""uiRoot"": { ""$ref"": ""ui"" },
+    ""openWindowUiRoot"": { ""$ref"": ""openWindow"" },
+    ""backgroundUiRoot"": { ""$ref"": ""background"" },
+    ""gameOjectsRoot"": { ""$ref"": ""gameOjects"" },
+    ""dockButtonsRoot"": { ""$ref"": ""dockButtons"" },
+    ""soundPlayer"": { ""$ref"": ""soundPlayer"" },
+    ""versionText"": { ""name"": ""versionText"", ""components"": [ { ""type"": ""TMPro.TMP_Text"" } ] },
+    ""coinsStorage"": { ""name"": ""coinsStorage"", ""components"": [ { ""type"": ""Core.CoinsStorage"", ""fields"": { ""coins"": 3 } } ] },
+    ""version"": ""1.0"",
+    ""testGame"": false
+  } } ] }
+]";
+
+        /// <summary>Finds src/Resources from the current folder or the program's folder upward.</summary>
+        public static string FindResources()
+        {
+            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            {
+                for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+                {
+                    var candidate = Path.Combine(dir.FullName, "src", "Resources");
+                    if (Directory.Exists(candidate)) return candidate;
+                }
+            }
+            throw new DirectoryNotFoundException("src/Resources not found");
+        }
+
+        /// <summary>Starts the game as the engine host does: a fresh scene whose Bootstrap wakes up.</summary>
+        public static void Start(string resourcesRoot = null)
+        {
+            EngineHost.Reset();
+            EngineHost.ResourcesRoot = resourcesRoot ?? FindResources();
+            EngineHost.Install();
+            EngineHost.BuildScene(Scene);
+        }
+    }
+}
