@@ -238,7 +238,7 @@ namespace UnityEngine
             for (var b = t; b != null; b = b.BaseType)
             {
                 var f = b.GetField(name, all | BindingFlags.DeclaredOnly);
-                if (f != null) return f;
+                if (f != null && (Serial.IsEngine(b) || f.IsPublic || f.IsDefined(typeof(SerializeField), true))) return f;
                 f = b.GetFields(all | BindingFlags.DeclaredOnly).FirstOrDefault(x =>
                     x.GetCustomAttributes<Serialization.FormerlySerializedAsAttribute>().Any(a => a.oldName == name));
                 if (f != null) return f;

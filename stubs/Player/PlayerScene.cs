@@ -60,6 +60,8 @@ namespace Player
         /// <summary>Starts the game as the engine host does: a fresh scene whose Bootstrap wakes up.</summary>
         public static void Start(string resourcesRoot = null)
         {
+            // The host loads the game's assembly before it builds the scene from type names.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Core.Bootstrap).TypeHandle);
             EngineHost.Reset();
             EngineHost.ResourcesRoot = resourcesRoot ?? FindResources();
             EngineHost.Install();

@@ -1,0 +1,65 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class StartAndLoginTests
+    {
+        [Fact]
+        public void StartUpLoadsTheCatalogueAndShowsTheLoginPanel()
+        {
+            using var game = new GameSession();
+
+            Assert.Contains("GET /stat/?view=artifacts", game.Server.HttpRequests);
+            Assert.Equal(4, game.Server.HttpRequests.Count(r => r.StartsWith("GET /img/artifacts/")));
+            Assert.Equal("1.0P", GameSession.Text("Bootstrap/versionText"));
+            Assert.False(GameSession.Active("ui/HUD"));
+        }
+
+        [Fact]
+        public void LogInSendsTheTypedPairAsksForTheStateAndShowsTheDock()
+        {
+            using var game = new GameSession();
+
+            game.LogIn("captain", "secret");
+
+            Assert.Equal(new[] { "YARR captain secret", "STATE" }, game.Server.Received.Take(2));
+            Assert.True(game.WaitFor(() => GameSession.Text("ui/HUD/playerNameText") == "Black Pearl"));
+            Assert.Equal("Tortuga", GameSession.Text("ui/HUD/locationText"));
+            Assert.Equal("tick : 1", GameSession.Text("ui/HUD/tickText"));
+            Assert.True(GameSession.Active("gameOjects/DOCK"));
+            Assert.True(GameSession.Active("ui/CONSOLE_LOG"));
+            Assert.False(GameSession.Active("ui/LOGIN"));
+        }
+
+        [Fact]
+        public void LoginWithAnEmptyFieldFadesInTheAlertAndConnectsNothing()
+        {
+            using var game = new GameSession();
+
+            game.Do("type ui/LOGIN/loginInputField captain");
+            game.Do("click ui/LOGIN/loginButton");
+            game.Do("wait 1");
+
+            Assert.True(EngineHost.Find("ui/LOGIN/alertCanvasGroup").GetComponent<CanvasGroup>().alpha > 0);
+            Assert.Empty(game.Server.Received);
+            Assert.True(GameSession.Active("ui/LOGIN"));
+        }
+
+        [Fact]
+        public void RefusedLoginBringsBackTheLoginPanelWithTheReason()
+        {
+            using var game = new GameSession();
+
+            game.Do("type ui/LOGIN/loginInputField captain");
+            game.Do("type ui/LOGIN/passwordInputField wrong");
+            game.Do("click ui/LOGIN/loginButton");
+
+            Assert.True(game.WaitFor(() => GameSession.Active("ui/LOGIN/loginErrorTextObject")
+                && GameSession.Text("ui/LOGIN/loginErrorTextObject") == "Wrong login or password"));
+            Assert.True(GameSession.Active("ui/LOGIN"));
+            Assert.Equal(new[] { "YARR captain wrong" }, game.Server.Received);
+        }
+    }
+}
