@@ -1,4 +1,5 @@
 using Models;
+using UnityEngine;
 
 namespace Core
 {
@@ -16,8 +17,30 @@ namespace Core
             _provideGameData = provideGameData;
         }
 
+        /// <summary>
+        /// Card i shows package i; a card's Buy opens the site's buy page, where the payment is made.
+        /// </summary>
         public void SolveResponses(RequestModel requestModel)
         {
+            if (requestModel?.responses == null)
+                return;
+
+            foreach (ResponseModel response in requestModel.responses)
+            {
+                if (response.doubloons_packages == null)
+                    continue;
+
+                DoubloonsCardView[] cards = _buyDoubloonsView.DoubloonsCardViews;
+                for (int i = 0; i < cards.Length && i < response.doubloons_packages.Length; i++)
+                {
+                    DoubloonsModel package = response.doubloons_packages[i];
+                    cards[i].DoublounsText.text = package.base_amount.ToString();
+                    cards[i].BonusValueText.text = "+" + package.bonus_amount;
+                    cards[i].BuyButton.Text.text = package.price.ToString();
+                    cards[i].BuyButton.OnButtonPressed = () =>
+                        Application.OpenURL(_provideGameData.GetGameURL + WebRequestLinksConstants.BUY_DOUBLOONS);
+                }
+            }
         }
     }
 }

@@ -63,7 +63,7 @@ namespace Core
         public static string DEV_WSGAME => _devWs;
         public static string DEV_APP => _devApp;
 
-        private const string _buyDoubloons = "/account/bank/buy";
+        private const string _buyDoubloons = "account/bank/buy";
 
         public static string BUY_DOUBLOONS => _buyDoubloons;
     }

@@ -334,6 +334,7 @@ public class BankController
             variant.CreateDepositButton.OnButtonPressed = null;
             variant.CreateDepositButton.OnButtonPressed += () => {
                 SetupRewardsSlots(bankRewards);
+                SetupRewardsButton(variant.DepositVariant, bankRewards);
             };
         }
     }
