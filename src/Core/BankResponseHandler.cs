@@ -19,7 +19,6 @@ namespace Core
         private readonly Action<NFTCardModel[]> _onNFTImageDownload;
         private readonly BankController _bankController;
         private readonly List<RewardSlot> _claimSlots = new List<RewardSlot>();
-        private BankModel _bank;
         private BankRewardModel _exchangeReward;
         private float _course;
 
@@ -53,23 +52,22 @@ namespace Core
                 if (response.bank == null)
                     continue;
 
-                _bank = response.bank;
+                BankModel bank = response.bank;
                 // The deposit views are registered by the toggles, so they come before the deposit slots.
-                _bankController.SetupDepositToggles(_bank.rewards);
-                _bankController.SetupDepositsSlots(_bank.deposits);
-                _bankController.SetupRewardsSlots(_bank.rewards);
-                _bankController.SetupCreateDepositButton(_bank.rewards);
-                SetupClaimSlots(_bank);
+                _bankController.SetupDepositToggles(bank.rewards);
+                _bankController.SetupDepositsSlots(bank.deposits);
+                _bankController.SetupRewardsSlots(bank.rewards);
+                _bankController.SetupCreateDepositButton(bank.rewards);
+                SetupClaimSlots(bank);
 
                 // BankModel has no card id, so the card image is downloaded from nft_img itself.
-                BankModel bank = _bank;
                 Sprite nftSprite = await new WebSpritesLoader(_coroutineRunner).DownloadSprite(_provideGameData.GetGameURL + bank.nft_img, "bank_nft");
                 _bankController.SetupDepositNFTInfo(bank, nftSprite);
-                SetupClaimInfo(bank, nftSprite);
+                SetupClaimInfo(nftSprite);
             }
         }
 
-        private void SetupClaimInfo(BankModel bank, Sprite nftSprite)
+        private void SetupClaimInfo(Sprite nftSprite)
         {
             ClaimPanel claimPanel = _bankPanelView.ClaimPanel;
             claimPanel.NftGradeText.text = _bankPanelView.AllRewardsView.NftGradeText.text;
