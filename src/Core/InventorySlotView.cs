@@ -8,7 +8,7 @@ namespace Core
     /// <summary>
     /// An artifact slot whose info panel shows while the pointer is held down on an active slot.
     /// </summary>
-    public class InventorySlotView : MonoBehaviour, IPointerUpHandler
+    public class InventorySlotView : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler
     {
         [SerializeField] private RectTransform _infoPanel;
         [SerializeField] private GameObject blockImage;

@@ -1,3 +1,4 @@
+using System.Linq;
 using Core;
 using Data;
 using UnityEngine;
@@ -45,8 +46,7 @@ namespace Core
 
         }
         /// <summary>
-        /// Every page gets the full artifact array; any per-page split happens inside
-        /// InventoryPageSetUpper.
+        /// Each page gets its own slice of the artifact array, as many as it has views.
         /// </summary>
         public void SetUpPages(ArtifactModel[] artifactModel, ArtifactsInfoStorage artefactsInfoStorage)
         {
@@ -55,7 +55,8 @@ namespace Core
 
             for (int i = 0; i < _shopPanelView.InventoryPageViews.Count; i++)
             {
-                pageSetUpper.SetShopArtifacts(artifactModel, _shopPanelView.InventoryPageViews[i]);
+                int pageSize = _shopPanelView.InventoryPageViews[i].ShopArtifactViews.Length;
+                pageSetUpper.SetShopArtifacts(artifactModel.Skip(i * pageSize).Take(pageSize).ToArray(), _shopPanelView.InventoryPageViews[i]);
             }
 
         }

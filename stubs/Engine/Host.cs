@@ -139,7 +139,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>"a/b/c" by names from a scene root, active or not; null when absent.</summary>
+        /// <summary>"a/b/c" by names from a scene root, active or not (an active one first where names repeat, as a
+        /// page and its inactive prefab do); null when absent.</summary>
         public static GameObject Find(string path)
         {
             var segs = (path ?? "").Split('/', StringSplitOptions.RemoveEmptyEntries);
@@ -149,7 +150,7 @@ namespace UnityEngine
 
         static GameObject FindIn(List<Transform> level, string[] segs, int i)
         {
-            foreach (var t in level)
+            foreach (var t in level.OrderBy(t => !t.gameObject.activeSelf))
             {
                 if (t.gameObject.name != segs[i] || t.gameObject.destroyed) continue;
                 if (i == segs.Length - 1) return t.gameObject;

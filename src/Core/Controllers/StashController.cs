@@ -56,12 +56,12 @@ namespace Core.Controllers
                     SendCommand();
                 }
                 // Stores the stash list so the next SendCommand can skip a send when nothing
-                // changed. This string is built from the models' ToString, not from ids, so it
-                // matches only if the two formats agree.
+                // changed. It is built as SendCommand builds it: each id repeated count times.
                 string artifacts = "";
                 for (int i = 0; i < _stashArtifacts.artifacts.free.Count; i++)
                 {
-                    artifacts += _stashArtifacts.artifacts.free[i] + " ";
+                    for (int j = 0; j < _stashArtifacts.artifacts.free[i].count; j++)
+                        artifacts += _stashArtifacts.artifacts.free[i].id + " ";
                 }
                 if (artifacts != _previousSendCommand)
                 { 
@@ -134,8 +134,8 @@ namespace Core.Controllers
                         if ((TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id) != null ? TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id).max_count > TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id).count : playerArtifacts.free.Count < playerSlots))
                         {
                             MoveArtifact(playerArtifacts, stashArtifacts, index);
-                            // Both grids are rebuilt from their free counts after each move.
-                            _setUpper.SetUpArtifactsPanel(stashArtifacts.free.Count, stashInventoryView, stashSlots, PAGE_STASH_ARTIFACTS_AMOUNT);
+                            // Both grids are rebuilt from their free and blocked counts after each move.
+                            _setUpper.SetUpArtifactsPanel(stashArtifacts.free.Count + stashArtifacts.block.Count, stashInventoryView, stashSlots, PAGE_STASH_ARTIFACTS_AMOUNT);
                             _setUpper.SetUpPages(
                                 _setUpper.GetAllArtifacts(
                                     stashArtifacts
@@ -144,7 +144,7 @@ namespace Core.Controllers
                                 PAGE_STASH_ARTIFACTS_AMOUNT,
                                 _artefactsInfoStorage
                             );
-                            _setUpper.SetUpArtifactsPanel(playerArtifacts.free.Count, playerInventoryView, playerSlots, PAGE_STASH_ARTIFACTS_AMOUNT);
+                            _setUpper.SetUpArtifactsPanel(playerArtifacts.free.Count + playerArtifacts.block.Count, playerInventoryView, playerSlots, PAGE_STASH_ARTIFACTS_AMOUNT);
                             _setUpper.SetUpPages(
                                 _setUpper.GetAllArtifacts(
                                     playerArtifacts
