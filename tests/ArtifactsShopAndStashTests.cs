@@ -132,7 +132,8 @@ namespace Tests
         {
             using var game = InDock();
             var items = string.Join(",", Enumerable.Range(0, 14).Select(i => $"{{\"id\":{i % 4 + 1},\"cost\":{10 + i}}}"));
-            game.Server.Send("{\"responses\":[{\"type\":\"SHOP_UPDATE\",\"shop\":{\"cost_mod\":1.5,\"shop_af\":[" + items + "]}}]}");
+            var update = "{\"responses\":[{\"type\":\"SHOP_UPDATE\",\"shop\":{\"cost_mod\":1.5,\"shop_af\":[" + items + "]}}]}";
+            game.Server.Send(update);
             Assert.True(game.WaitFor(() => GameSession.Text(Shop + "/pagesText") == "Page 1 / 2"));
             game.Do("click dockButtons/SHOP");
             Assert.Equal("Cost modifier: x1.5", GameSession.Text(Shop + "/costModifierText"));
@@ -143,6 +144,12 @@ namespace Tests
             Assert.Equal("22", GameSession.Text(Item0 + "/costText"));
             Assert.Equal("23", GameSession.Text(Shop + "/profilePageViewPrefab/shopArtifactViews1/costText"));
             Assert.False(GameSession.Active(Shop + "/profilePageViewPrefab/shopArtifactViews2"));
+            // A rebuild keeps the shown page, and the swipe goes on from it.
+            game.Server.Send(update);
+            game.Do("wait 0.5");
+            game.Do("click " + Shop + "/swipeLeftButton/_button");
+            Assert.Equal("Page 1 / 2", GameSession.Text(Shop + "/pagesText"));
+            Assert.Equal("10", GameSession.Text(Item0 + "/costText"));
         }
 
         [Fact]

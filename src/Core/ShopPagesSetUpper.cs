@@ -29,13 +29,14 @@ namespace Core
                 _shopPanelView.InventoryPageViews.Add(profilePageView.GetComponent<ShopArtifactsPage>());
             }
 
-            // Keeps the page that is already visible and only updates its text; this assumes the
-            // list holds at least pagesAmount pages.
+            // Keeps the page that is already visible and updates its text and the switcher's page;
+            // this assumes the list holds at least pagesAmount pages.
             for (int i = 0; i < pagesAmount; i++)
             {
                 if (_shopPanelView.InventoryPageViews[i].gameObject.activeSelf)
                 {
                     SetUpPageText(i, pagesAmount);
+                    _pageSwitcher.CurrentPageNumber = i;
                     return;
                 }
             }
