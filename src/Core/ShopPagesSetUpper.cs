@@ -1,3 +1,4 @@
+using System.Linq;
 using Core;
 using Data;
 using UnityEngine;
@@ -28,13 +29,14 @@ namespace Core
                 _shopPanelView.InventoryPageViews.Add(profilePageView.GetComponent<ShopArtifactsPage>());
             }
 
-            // Keeps the page that is already visible and only updates its text; this assumes the
-            // list holds at least pagesAmount pages.
+            // Keeps the page that is already visible and updates its text and the switcher's page;
+            // this assumes the list holds at least pagesAmount pages.
             for (int i = 0; i < pagesAmount; i++)
             {
                 if (_shopPanelView.InventoryPageViews[i].gameObject.activeSelf)
                 {
                     SetUpPageText(i, pagesAmount);
+                    _pageSwitcher.CurrentPageNumber = i;
                     return;
                 }
             }
@@ -45,8 +47,7 @@ namespace Core
 
         }
         /// <summary>
-        /// Every page gets the full artifact array; any per-page split happens inside
-        /// InventoryPageSetUpper.
+        /// Each page gets its own slice of the artifact array, as many as it has views.
         /// </summary>
         public void SetUpPages(ArtifactModel[] artifactModel, ArtifactsInfoStorage artefactsInfoStorage)
         {
@@ -55,7 +56,8 @@ namespace Core
 
             for (int i = 0; i < _shopPanelView.InventoryPageViews.Count; i++)
             {
-                pageSetUpper.SetShopArtifacts(artifactModel, _shopPanelView.InventoryPageViews[i]);
+                int pageSize = _shopPanelView.InventoryPageViews[i].ShopArtifactViews.Length;
+                pageSetUpper.SetShopArtifacts(artifactModel.Skip(i * pageSize).Take(pageSize).ToArray(), _shopPanelView.InventoryPageViews[i]);
             }
 
         }
