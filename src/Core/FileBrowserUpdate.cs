@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.IO;
 using UnityEngine;
 
 namespace Core
@@ -20,7 +22,27 @@ namespace Core
 
         public void OpenFileBrowser()
         {
-            throw new NotImplementedException();
+            _coroutineRunner.StartCoroutine(ChooseImage());
+        }
+
+        /// <summary>
+        /// Waits for the device's file dialog; a cancelled dialog reports nothing.
+        /// </summary>
+        private IEnumerator ChooseImage()
+        {
+            string path = null;
+            yield return NativeFileDialog.OpenFilePanel("Choose an image", "png, jpg, jpeg", chosen => path = chosen);
+
+            if (path == null)
+            {
+                yield break;
+            }
+
+            Texture2D texture = new Texture2D(2, 2);
+            string error = !File.Exists(path) ? "File not found: " + path
+                : !texture.LoadImage(File.ReadAllBytes(path)) ? "Not an image: " + path : null;
+
+            OnImageChoose?.Invoke(error == null ? texture : null, path, error);
         }
     }
 }

@@ -39,14 +39,13 @@ namespace Core
             else if (_leaderboardModel.current != null && _leaderboardModel.next != null &&
                      _leaderboardModel.prev == null) // проверка на первого
             {
-                activeTextsAmount = 10;
-                // Player is first: row 14 of the top list stands in as prev. Needs at least 15 top
-                // entries or it throws.
-                _leaderboardModel.prev = _leaderboardModel.top[14];
-                SetLastPlayerView(activeTextsAmount);
+                activeTextsAmount = 11;
+                // Player is first, so there is no prev: rows 11–12 get "..." and the player.
+                SetTextsValue(activeTextsAmount, _leaderboardModel.current, "...");
+                SetTextsValue(activeTextsAmount + 1, _leaderboardModel.current);
+                HighLightPlayer(activeTextsAmount + 1, true);
 
-                // Rows 10–12 get "...", prev, player; then row 13 is overwritten with next and row
-                // 14 with "...". The player therefore sits at 12, between prev and next.
+                // Row 13 gets next and row 14 "...". The player therefore sits at 12, before next.
                 SetTextsValue(13, _leaderboardModel.next);
                 SetTextsValue(14, _leaderboardModel.current, "...");
             }

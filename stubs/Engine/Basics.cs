@@ -1,9 +1,12 @@
 // Stand-in for the game engine's value types and static services (not the real engine): Vector2/3, Color, Rect,
 // Bounds, Mathf, Random, Debug, Time, Application, Screen, Cursor, Input, PlayerPrefs, Caching and the enums src
-// names. Only what src calls; Debug prints to stdout, PlayerPrefs live in memory.
+// names. Only what src calls; Debug prints to stdout, PlayerPrefs live in memory
+// and in the host's file when it names one.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -139,11 +142,23 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        /// <summary>The file the host keeps them in between starts (EngineHost.PlayerPrefsFile); null: memory only.</summary>
+        internal static string file;
         public static float GetFloat(string key, float defaultValue) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static void SetFloat(string key, float value) => values[key] = value;
-        public static void SetInt(string key, int value) => values[key] = value;
-        public static void Save() { }
+        public static void SetFloat(string key, float value) { values[key] = value; Save(); }
+        public static void SetInt(string key, int value) { values[key] = value; Save(); }
+        public static void Save()
+        {
+            if (file != null) File.WriteAllLines(file, values.Select(v => v.Key + "=" + (v.Value is int i ? i + "i" : ((float)v.Value).ToString("R", CultureInfo.InvariantCulture))));
+        }
+        internal static void Load()
+        {
+            values.Clear();
+            if (file == null || !File.Exists(file)) return;
+            foreach (var kv in File.ReadAllLines(file).Select(l => l.Split('=', 2)))
+                values[kv[0]] = kv[1].EndsWith("i") ? int.Parse(kv[1].TrimEnd('i')) : (object)float.Parse(kv[1], CultureInfo.InvariantCulture);
+        }
     }
 
     public static class Caching

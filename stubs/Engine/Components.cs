@@ -22,10 +22,10 @@ namespace UnityEngine
         public Texture2D(int width, int height) { _width = width; _height = height; }
         internal Texture2D() { }
 
-        /// <summary>Reads the size from a PNG header; no pixels are decoded.</summary>
+        /// <summary>Reads the size from a PNG header; no pixels are decoded. A JPEG is taken as 8x8.</summary>
         public bool LoadImage(byte[] data)
         {
-            if (!TryPngSize(data, out var w, out var h)) { _width = 8; _height = 8; return false; }
+            if (!TryPngSize(data, out var w, out var h)) { _width = 8; _height = 8; return data?.Length > 2 && data[0] == 0xFF && data[1] == 0xD8; }
             _width = w; _height = h;
             return true;
         }

@@ -41,6 +41,9 @@ namespace UnityEngine
             set { resourcesRoot = value; Resources.Clear(); }
         }
 
+        /// <summary>The file PlayerPrefs are kept in between starts, as a real host keeps them on disk; null: memory only.</summary>
+        public static string PlayerPrefsFile { get => PlayerPrefs.file; set => PlayerPrefs.file = value; }
+
         static string FindResourcesRoot()
         {
             foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
@@ -52,7 +55,7 @@ namespace UnityEngine
         public static IReadOnlyList<GameObject> Roots => rootTransforms.Select(t => t.gameObject).ToList();
 
         /// <summary>Forgets the scene (its objects compare equal to null afterwards), coroutines, tweens, posted work,
-        /// assets, PlayerPrefs and open sockets; Time starts again at 0.</summary>
+        /// assets, PlayerPrefs (read again from PlayerPrefsFile when set) and open sockets; Time starts again at 0.</summary>
         public static void Reset()
         {
             foreach (var t in rootTransforms.ToList()) MarkDestroyed(t.gameObject);
@@ -63,7 +66,7 @@ namespace UnityEngine
             DG.Tweening.Tween.ResetAll();
             WebSocket.CloseAll();
             Resources.Clear();
-            PlayerPrefs.values.Clear();
+            PlayerPrefs.Load();
             Input.keysDown.Clear();
             Camera.ResetMain();
             Cursor.lockState = CursorLockMode.None;
@@ -202,9 +205,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Sets the text of the TMP_InputField on the object (its change event fires).</summary>
+        /// <summary>Sets the text of the TMP_InputField on the object (its change event fires), or drags its Slider to the value.</summary>
         public static void Type(GameObject go, string text)
         {
+            var slider = go?.GetComponent<Slider>();
+            if (slider != null) { Guard(() => slider.value = float.Parse(text, System.Globalization.CultureInfo.InvariantCulture)); return; }
             var field = go?.GetComponent<TMP_InputField>();
             if (field == null) { Console.Error.WriteLine("Type: no input field on " + go?.name); return; }
             Guard(() => field.text = text);

@@ -1,5 +1,5 @@
 // Stand-in for the engine host's input and screen (not part of the engine): the console actions
-// click, type, show, wait and quit, one a line.
+// click, type, show, wait, file and quit, one a line.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -31,10 +31,16 @@ namespace Player
                 case "wait":
                     EngineHost.Run(parts.Length > 1 ? double.Parse(parts[1], CultureInfo.InvariantCulture) : 1);
                     return "";
+                case "file":
+                    if (!NativeFileDialog.IsOpen) return "no file dialog is open";
+                    string path = line.Trim().Substring(4).Trim();
+                    NativeFileDialog.Answer(path);
+                    EngineHost.Frame();
+                    return "file " + path;
                 case "quit":
                     return null;
                 default:
-                    return "unknown action " + parts[0] + " (click PATH, type PATH TEXT, show [PATH], wait SECONDS, quit)";
+                    return "unknown action " + parts[0] + " (click PATH, type PATH TEXT, show [PATH], wait SECONDS, file [PATH], quit)";
             }
         }
     }

@@ -11,6 +11,8 @@ namespace Player
     {
         public static int Main(string[] args)
         {
+            // The host keeps PlayerPrefs on disk between starts.
+            EngineHost.PlayerPrefsFile = System.IO.Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
             PlayerScene.Start(args.Length > 0 ? args[0] : null);
             var lines = new BlockingCollection<string>();
             var reader = new Thread(() =>
