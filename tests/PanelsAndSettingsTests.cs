@@ -194,6 +194,14 @@ namespace Tests
             game.Do("click ui/TUTORIAL");
             Assert.True(GameSession.Active("ui/TUTORIALS/SHOP_VISIT") && GameSession.Active("ui/TUTORIALS/PORT_VISIT"));
             Assert.False(GameSession.Active("ui/TUTORIALS/ARTIFACT_VISIT"));
+
+            // Artifacts found at sea (not those of a STATE batch) show the artifact tutorial. The first
+            // Depart press only showed its tutorial; the second sails.
+            game.Do("click Bootstrap/playerButtonsRoot/buttonsView/DEPART");
+            Assert.True(game.WaitFor(() => GameSession.Active("Bootstrap/playerButtonsRoot/buttonsView/NAVIGATE_BACK")));
+            game.Server.Send("{\"responses\":[{\"type\":\"AF_UPDATE\",\"af\":{\"af_slots\":5,\"artifacts\":{\"free\":[],\"block\":[]}}}]}");
+            Assert.True(game.Received("TUTORS 11111111"));
+            Assert.True(GameSession.Active("ui/TUTORIAL/ARTIFACT_VISIT"));
             int sent = game.Server.Received.Count;
             game.Do("click ui/TUTORIALS/FIRST_VISIT");
             game.Do("wait 0.5");
