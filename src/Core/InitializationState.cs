@@ -33,10 +33,11 @@ namespace Core
 
         private IProvideGameData _provideGameData;
         private ILoadGameData _loadGameData;
-        private Action<NFTCardModel[]> onNFTImageDownload;
+        private Action<NFTCardModel[]> onNFTImageDownload = cards => JSCommandSender.onNFTImagedDownloaded?.Invoke(cards);
         private IProvideButtonPressAction _buttonPressAction = new ButtonPressActionOwner();
 
         private AssetProvider _assetProvider = new AssetProvider();
+        private ProfileController _profileController;
 
         public InitializationState(StateMachine owner, ISetUpSubscriber setUpSubscriber, IResourcesStorageProvider resourcesStorageProvider,
             CoroutineManager coroutineRunner, JSMessageReceiver messageReceiver, Dictionary<string, Transform> roots, CoinsStorage coinsStorage)
@@ -100,7 +101,7 @@ namespace Core
         private void SetUpControllers()
         {
             IUIController leaderboardController = GetLeaderboardController();
-            ProfileController profileController = GetPlayerProfileController();
+            ProfileController profileController = _profileController;
             leaderboardController.SetUpButtonDependencies(_assetProvider.GetAssetPrefab<UIButtonVariants>(UIButtonVariants.LEADERBOARD, 
                 _resourcesStorageProvider).GetComponent<SwitchButton>());
             leaderboardController.SetUp();
@@ -130,9 +131,10 @@ namespace Core
             IResponsesHandler backendResponses = new BackendResponsesHandler(new StateChanger(_owner), _resourcesStorageProvider, _coinsStorage);
             IResponsesHandler animatorsHandler = new AnimationsResponsesHandler(_resourcesStorageProvider, _coroutineRunner);
             IResponsesHandler capitanController = new CapitanResponsesHandler(_resourcesStorageProvider, _coroutineRunner);
-            // onNFTImageDownload is never assigned in this class, so this handler and the bank
-            // handler receive null here.
-            IResponsesHandler nftHandler = new NFTResponsesHandler(_resourcesStorageProvider, GetPlayerProfileController(),
+            // onNFTImageDownload raises JSCommandSender.onNFTImagedDownloaded for this handler and
+            // the bank handler; the close button and the tabs share this one profile controller.
+            _profileController = GetPlayerProfileController();
+            IResponsesHandler nftHandler = new NFTResponsesHandler(_resourcesStorageProvider, _profileController,
                 onNFTImageDownload, _coroutineRunner);
             IResponsesHandler stashHandler = new StashResponseHandler(_assetProvider.GetAssetPrefab<UIPanelVariants>(UIPanelVariants.STASH,
                 _resourcesStorageProvider).GetComponent<StashView>(), _resourcesStorageProvider.GetResourcesStorage.ArtefactsInfoStorage, _resourcesStorageProvider,

@@ -24,6 +24,7 @@ namespace Core
         private IChangePlayerStats _changePlayerStats;
         private PlayerShipViewChanger _playerShipViewChanger;
         private PlayerStatsPanelView _playerStatsPanelView;
+        private ButtonChangeShipController _buttonChangeShipController;
         private IChangeProfile _changeProfile;
         private PlayerResourcesAnimator _resourcesAnimator;
         private RequestDataModel _requestDataModel;
@@ -90,7 +91,7 @@ namespace Core
                         rayModel = response.ray;
                         _locationName = rayModel.title;
                         _povideHudResources.LocationText.text = _locationName;
-                        new ButtonChangeShipController(_playerStatsPanelView, _resourcesStorageProvider);
+                        _buttonChangeShipController ??= new ButtonChangeShipController(_playerStatsPanelView, _resourcesStorageProvider);
                     }
 
                     // b_type is checked before the type-specific text below, so an ENCOUNTER or

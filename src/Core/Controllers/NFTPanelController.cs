@@ -38,19 +38,19 @@ namespace Core.Controllers
             nFTObjectModel.nFTCardView = nFTCardView;
 
             // A card goes into one of the two sets and is removed from the other; a card already
-            // in its target set is left as it is.
-            if (equiped == true && _eqiupedNFTs.ContainsKey(nFTCardModel.id) == false)
+            // in its target set gets the new model and view.
+            if (equiped == true)
             {
-                _eqiupedNFTs.Add(nFTCardModel.id, nFTObjectModel);
+                _eqiupedNFTs[nFTCardModel.id] = nFTObjectModel;
 
                 if (_uneqiupedNFTs.ContainsKey(nFTCardModel.id) == true)
                 {
                     _uneqiupedNFTs.Remove(nFTCardModel.id);
                 }
             }
-            else if (equiped == false && _uneqiupedNFTs.ContainsKey(nFTCardModel.id) == false)
+            else if (equiped == false)
             {
-                _uneqiupedNFTs.Add(nFTCardModel.id, nFTObjectModel);
+                _uneqiupedNFTs[nFTCardModel.id] = nFTObjectModel;
 
                 if (_eqiupedNFTs.ContainsKey(nFTCardModel.id) == true)
                 {

@@ -41,6 +41,8 @@ namespace Core.Controllers
 
         private string _imageLink = "";
         private string zone = "";
+        private System.Action<NFTCardModel[]> _onImageDownload;
+        private WebSpritesLoader _webSpritesLoader;
 
         public NFTResponsesHandler(IResourcesStorageProvider resourcesStorageProvider, ProfileController profileController, System.Action<NFTCardModel[]> onImageDownload, CoroutineManager coroutineManager)
         {
@@ -51,6 +53,8 @@ namespace Core.Controllers
             _changeProfile = new PlayerProfileStatsChanger(_playerProfileView.StatsPanel, null);
             _profileController = profileController;
             _nFTPanelController = new NFTPanelController();
+            _onImageDownload = onImageDownload;
+            _webSpritesLoader = new WebSpritesLoader(coroutineManager);
             // Downloaded images arrive through this event and are routed by SetImages.
             JSCommandSender.onNFTImagedDownloaded += SetImages;
 
@@ -80,10 +84,8 @@ namespace Core.Controllers
                     }
                     else if (response.type == "NFT_UPDATE")
                     {
-                        // The card list is taken only from the first NFT_UPDATE; later updates
-                        // keep the stored cards and only change their "on" fields.
-                        if (_nFTCardsModel.cards == null)
-                            _nFTCardsModel.cards = response.nft.cards;
+                        // Each NFT_UPDATE replaces the stored card list.
+                        _nFTCardsModel.cards = response.nft.cards;
 
                         _imageLink = response.nft.img_path;
                         int equippedNFTAmount = 0;
@@ -98,6 +100,10 @@ namespace Core.Controllers
                         _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
                         TryShowNewNFT(zone, response.nft.cards);
                         ChangeNftStatsView(response.nft.cards);
+                        // Each downloaded image raises _onImageDownload, which sets the card images.
+                        foreach (NFTCardModel card in response.nft.cards)
+                            _webSpritesLoader.LoadSpritesToResources(_nFTSpritesResources, card.id.ToString(), card.img,
+                                _resourcesStorageProvider.GetResourcesStorage.GameData.GameUrl, _onImageDownload, response.nft.cards);
                     }
 
                     // nft_set is matched to stored cards by position, so it must list cards in the
