@@ -66,7 +66,7 @@ namespace Core
                 var client = new UnityClient(_jSMessageReceiver, _resourcesStorageProvider, _owner, _coroutineRunner);
                 var panel = new AssetProvider().GetAssetPrefab(UIPanelVariants.LOGIN, _resourcesStorageProvider).GetComponent<LoginPanelView>();
 
-                _coroutineRunner.StartCoroutine(client.SocketConnect(panel.LoginInputField.InputText, panel.PasswordInputField.InputText));
+                _coroutineRunner.GameCycleCoroutione = _coroutineRunner.StartCoroutine(client.SocketConnect(panel.LoginInputField.InputText, panel.PasswordInputField.InputText));
             }
 
             _serverDebugService = new ServerDebugService(_resourcesStorageProvider);

@@ -474,7 +474,7 @@ namespace Core
                     .GetComponent<LoginPanelView>();
                 loginPanelView.LoginErrorTextObject.gameObject.SetActive(true);
                 loginPanelView.RegisterButton.gameObject.SetActive(true);
-                unityClient.SocketConnect(loginPanelView.LoginInputField.InputText, loginPanelView.PasswordInputField.InputText);
+                _coroutineManager.StartCoroutine(unityClient.SocketConnect(loginPanelView.LoginInputField.InputText, loginPanelView.PasswordInputField.InputText));
             }
 
             // Dock and enemy are hidden so the scene is empty while reconnecting.

@@ -37,7 +37,11 @@ namespace Player
     ""dockButtonsRoot"": { ""$ref"": ""dockButtons"" },
     ""soundPlayer"": { ""$ref"": ""soundPlayer"" },
     ""versionText"": { ""name"": ""versionText"", ""components"": [ { ""type"": ""TMPro.TMP_Text"" } ] },
-    ""coinsStorage"": { ""name"": ""coinsStorage"", ""components"": [ { ""type"": ""Core.CoinsStorage"", ""fields"": { ""coins"": 3 } } ] },
+    ""coinsStorage"": { ""name"": ""coinsStorage"", ""components"": [ { ""type"": ""Core.CoinsStorage"", ""fields"": { ""coins"": [
+      { ""name"": ""coins0"", ""active"": false, ""components"": [ { ""type"": ""Core.ClickableCoin"" }, { ""type"": ""UnityEngine.EventSystems.EventTrigger"", ""fields"": { ""triggers"": [ { ""eventID"": ""PointerClick"", ""callback"": [ { ""target"": ""Bootstrap/coinsStorage/coins0"", ""type"": ""Core.ClickableCoin"", ""method"": ""ClickOnCoin"" } ] } ] } } ] },
+      { ""name"": ""coins1"", ""active"": false, ""components"": [ { ""type"": ""Core.ClickableCoin"" }, { ""type"": ""UnityEngine.EventSystems.EventTrigger"", ""fields"": { ""triggers"": [ { ""eventID"": ""PointerClick"", ""callback"": [ { ""target"": ""Bootstrap/coinsStorage/coins1"", ""type"": ""Core.ClickableCoin"", ""method"": ""ClickOnCoin"" } ] } ] } } ] },
+      { ""name"": ""coins2"", ""active"": false, ""components"": [ { ""type"": ""Core.ClickableCoin"" }, { ""type"": ""UnityEngine.EventSystems.EventTrigger"", ""fields"": { ""triggers"": [ { ""eventID"": ""PointerClick"", ""callback"": [ { ""target"": ""Bootstrap/coinsStorage/coins2"", ""type"": ""Core.ClickableCoin"", ""method"": ""ClickOnCoin"" } ] } ] } } ] }
+    ] } } ] },
     ""version"": ""1.0"",
     ""testGame"": false
   } } ] }
