@@ -24,12 +24,14 @@ namespace Tests
 
         static string Stats(string player) => "{\"type\":\"STATS_UPDATE\",\"player\":{" + player + "}}";
 
-        /// <summary>A reply folder holding only the state and the accounts, so commands stay pending orders.</summary>
+        /// <summary>A reply folder holding only the state (none for ""), the accounts and the catalogue, so commands stay pending orders.</summary>
         static string QuietReplies(string state = null)
         {
-            string dir = Directory.CreateTempSubdirectory("replies").FullName;
-            File.Copy(Path.Combine(GameServerHost.DefaultRepliesDir(), "accounts.txt"), Path.Combine(dir, "accounts.txt"));
-            File.WriteAllText(Path.Combine(dir, "STATE.json"), state ?? File.ReadAllText(Path.Combine(GameServerHost.DefaultRepliesDir(), "STATE.json")));
+            string dir = Directory.CreateTempSubdirectory("replies").FullName, defaults = GameServerHost.DefaultRepliesDir();
+            File.Copy(Path.Combine(defaults, "accounts.txt"), Path.Combine(dir, "accounts.txt"));
+            Directory.CreateDirectory(Path.Combine(dir, "stat"));
+            File.Copy(Path.Combine(defaults, "stat", "artifacts.json"), Path.Combine(dir, "stat", "artifacts.json"));
+            if (state != "") File.WriteAllText(Path.Combine(dir, "STATE.json"), state ?? File.ReadAllText(Path.Combine(defaults, "STATE.json")));
             return dir;
         }
 
@@ -121,6 +123,20 @@ namespace Tests
         }
 
         [Fact]
+        public void DepartWithoutTheLeaveTutorialFlagSendsNoNavOnItsFirstPress()
+        {
+            string state = File.ReadAllText(Path.Combine(GameServerHost.DefaultRepliesDir(), "STATE.json"));
+            using var game = new GameSession(QuietReplies(state.Replace("\"tutors\":\"11111111\"", "\"tutors\":\"11110111\"")));
+            LogIn(game);
+
+            game.Do("click " + Buttons + "DEPART");
+            Assert.True(game.Received("TUTORS 11111111"));
+            Assert.DoesNotContain("NAV F", game.Server.Received);
+            game.Do("click " + Buttons + "DEPART");
+            Assert.True(game.Received("NAV F"));
+        }
+
+        [Fact]
         public void TheModeButtonCyclesSendingModeOrNopAndTheModeReplySetsTheCurrentMode()
         {
             using var game = new GameSession(QuietReplies());
@@ -163,6 +179,8 @@ namespace Tests
             Assert.True(Active(SortButtons + "REPAIR/confirmPanel"));
             Assert.Contains("10 doubloons", Text(SortButtons + "REPAIR/confirmPanel/aditionalText"));
             Assert.Single(game.Server.Received, "REPAIR");
+            game.Do("click " + SortButtons + "REPAIR/confirmPanel/confirmButton");
+            Assert.True(game.WaitFor(() => game.Server.Received.Count(c => c == "REPAIR") == 2));
         }
 
         [Fact]
@@ -360,7 +378,7 @@ namespace Tests
         [Fact]
         public void NoZoneWithinThirtySecondsShowsConnectionFailedAndRestart()
         {
-            using var game = new GameSession(QuietReplies("{\"responses\":[]}"));
+            using var game = new GameSession(QuietReplies(state: ""));
             game.Do("type ui/LOGIN/loginInputField captain");
             game.Do("type ui/LOGIN/passwordInputField secret");
             game.Do("click ui/LOGIN/loginButton");
