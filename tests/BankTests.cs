@@ -111,12 +111,14 @@ namespace Tests
             game.Do("click " + Bank + "/claimPanel/exchaneConfirmPanel/exchangeButton");
             Assert.True(game.Received("BANK_CLAIM 5 10"));
 
-            game.Do("click " + slots + "/rewardSlotPrefab/claimButton");
-            Assert.True(game.Received("BANK_CLAIM 4"));
+            // The reply marks reward 4 claimed and reports the transaction.
             Assert.True(game.WaitFor(() => GameSession.Text(slots + "/rewardSlotPrefab/claimButton/text") == "Claimed"));
             Assert.False(EngineHost.Find(slots + "/rewardSlotPrefab/claimButton").GetComponent<Button>().interactable);
             Assert.Equal("Transaction 7: ok", GameSession.Text(Bank + "/claimPanel/exchaneResultPanel/exchangeText"));
             Assert.Equal("12.5", GameSession.Text(Bank + "/claimPanel/exchanePanel/piastrsText"));
+
+            ClickChild(slots, 1, "claimButton");
+            Assert.True(game.Received("BANK_CLAIM 5"));
         }
 
         [Fact]
