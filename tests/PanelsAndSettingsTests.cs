@@ -267,11 +267,14 @@ namespace Tests
         {
             using var game = LoggedIn();
             Transform console = EngineHost.Find("ui/CONSOLE_LOG").transform;
-            string First() => console.GetChild(0).GetComponent<TMP_Text>()?.text;
+            string Line(int i) => console.GetChild(i).GetComponent<TMP_Text>()?.text;
+            string First() => Line(0);
 
             Assert.Matches(@"^\[\d?\d:\d\d.*\] Welcome aboard, captain!$", First());
             game.Do("click Bootstrap/playerButtonsRoot/buttonsView/EXPLORE_COMMAND");
-            Assert.EndsWith("] Getting ready to switch to aggressive mode", First());
+            // The sample server answers the order at once, so its reply comes above the order's text.
+            Assert.True(game.WaitFor(() => First().EndsWith("] Mode changed to agro.")));
+            Assert.EndsWith("] Getting ready to switch to aggressive mode", Line(1));
             game.Server.Send("{\"responses\":[{\"type\":\"INFO\",\"msg\":\"Ahoy\"}]}");
             Assert.True(game.WaitFor(() => First().EndsWith("] Ahoy")));
 
