@@ -165,8 +165,7 @@ namespace Core
         private void SetHireAgent(CrewAgentsModel agent)
         {
             AgentPanelView panel = _hirePanel.HirePanel;
-            panel.SetAgentTextInfo(agent.hp, agent.def, agent.man, agent.acc, agent.spd, (float)System.Math.Round(GetPower(agent)), agent.hire_cost,
-                "", $"{agent.e}/{agent.max_e}", agent.name, agent.atk);
+            SetAgentInfo(panel, agent);
             SetAgentSprite(agent, sprite =>
             {
                 panel.SetImage(sprite);
@@ -211,7 +210,7 @@ namespace Core
 
             // A reroll on cooldown shows the time left and disables the button.
             CrewMemberCooldownModel cd = agent.cd_reroll ?? new CrewMemberCooldownModel();
-            bool canReroll = cd.d == 0 && cd.h == 0 && cd.m == 0;
+            bool canReroll = IsOver(cd);
             panel.RerollText.text = canReroll ? agent.cost_reroll.ToString() : GetTimeText(cd);
             panel.SetRerollAction(!canReroll ? null : () =>
             {
@@ -224,7 +223,7 @@ namespace Core
 
         private void SetHireCooldown(CrewMemberCooldownModel cd)
         {
-            _hireButton.SwitchHireEnable(cd.d == 0 && cd.h == 0 && cd.m == 0);
+            _hireButton.SwitchHireEnable(IsOver(cd));
             _hireButton.SetHireCDText(GetTimeText(cd));
         }
 
@@ -237,13 +236,18 @@ namespace Core
             _hirePanel.HirePanel.gameObject.SetActive(false);
             _hirePanel.HireResultPanel.SetActive(true);
             _newHirePanel.gameObject.SetActive(true);
-            _newHirePanel.SetAgentTextInfo(agent.hp, agent.def, agent.man, agent.acc, agent.spd, (float)System.Math.Round(GetPower(agent)), agent.hire_cost,
-                "", $"{agent.e}/{agent.max_e}", agent.name, agent.atk);
+            SetAgentInfo(_newHirePanel, agent);
             SetAgentSprite(agent, _newHirePanel.SetImage);
         }
 
+        private static void SetAgentInfo(AgentView view, CrewAgentsModel agent) =>
+            view.SetAgentTextInfo(agent.hp, agent.def, agent.man, agent.acc, agent.spd, (float)System.Math.Round(GetPower(agent)), agent.hire_cost,
+                "", $"{agent.e}/{agent.max_e}", agent.name, agent.atk);
+
         private static float GetPower(CrewAgentsModel agent) =>
             PowerCalculator.GetPower(agent.hp, agent.def, agent.atk, agent.acc, agent.man, agent.spd);
+
+        private static bool IsOver(CrewMemberCooldownModel cd) => cd.d == 0 && cd.h == 0 && cd.m == 0;
 
         private static string GetTimeText(CrewMemberCooldownModel cd) => $"{cd.d}d {cd.h:00}:{cd.m:00}";
 

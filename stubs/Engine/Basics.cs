@@ -134,9 +134,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        /// <summary>False unless the host pressed the key for this frame (EngineHost.PressKey).</summary>
-        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
+        /// <summary>The host has no keyboard, so no key is ever pressed.</summary>
+        public static bool GetKeyDown(KeyCode key) => false;
     }
 
     public static class PlayerPrefs

@@ -52,8 +52,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static IReadOnlyList<GameObject> Roots => rootTransforms.Select(t => t.gameObject).ToList();
-
         /// <summary>Forgets the scene (its objects compare equal to null afterwards), coroutines, tweens, posted work,
         /// assets, PlayerPrefs (read again from PlayerPrefsFile when set) and open sockets; Time starts again at 0.</summary>
         public static void Reset()
@@ -67,7 +65,6 @@ namespace UnityEngine
             WebSocket.CloseAll();
             Resources.Clear();
             PlayerPrefs.Load();
-            Input.keysDown.Clear();
             Camera.ResetMain();
             Cursor.lockState = CursorLockMode.None;
             context.dead = true;
@@ -119,7 +116,6 @@ namespace UnityEngine
             foreach (var o in pendingDestroy.ToList()) DestroyNow(o);
             pendingDestroy.Clear();
             behaviours.RemoveAll(b => b.destroyed);
-            Input.keysDown.Clear();
         }
 
         /// <summary>Frames for that much real time, about 100 a second.</summary>
@@ -161,16 +157,6 @@ namespace UnityEngine
                 if (r != null) return r;
             }
             return null;
-        }
-
-        /// <summary>Builds a GameObject spec (contract format) straight into the scene: Awake/OnEnable now, Start on the next frame.</summary>
-        public static GameObject BuildSceneObject(string json)
-        {
-            var go = AssetBuilder.BuildPrefab(JObject.Parse(json), "GameObject");
-            Transform.SetInScene(go, true);
-            rootTransforms.Add(go.transform);
-            RefreshTree(go);
-            return go;
         }
 
         /// <summary>Builds several scene roots from a JSON array of GameObject specs; a $ref names a path from the scene's
@@ -215,9 +201,6 @@ namespace UnityEngine
             if (field == null) { Console.Error.WriteLine("Type: no input field on " + go?.name); return; }
             Guard(() => field.text = text);
         }
-
-        /// <summary>For tests: makes Input.GetKeyDown(key) true during the next frame.</summary>
-        public static void PressKey(KeyCode key) => Input.keysDown.Add(key);
 
         /// <summary>The active objects under root (every scene root when null), one a line, indented by depth, with
         /// their texts, sprite names, toggle and slider values, input text and non-interactable state.</summary>

@@ -42,7 +42,6 @@ namespace GameServer
 
         public IReadOnlyList<string> Received { get { lock (_lock) return _received.ToArray(); } }
         public IReadOnlyList<string> HttpRequests { get { lock (_lock) return _httpRequests.ToArray(); } }
-        public int ClientCount { get { lock (_lock) return _sessions.Count; } }
 
         public GameServerHost(string repliesDir = null, int port = 0, string accountsFile = null)
         {
@@ -295,14 +294,6 @@ namespace GameServer
         {
             string m = Substitute(message);
             Task.WaitAll(Sessions().Select(s => SendTo(s, m)).ToArray(), 5000);
-        }
-
-        /// <summary>Sends the message(s) of a reply file (full path, or a name in RepliesDir) to every client.</summary>
-        public void SendFile(string file)
-        {
-            if (!Path.IsPathRooted(file)) file = Path.Combine(RepliesDir, file);
-            foreach (string m in ReadMessages(file))
-                Task.WaitAll(Sessions().Select(s => SendTo(s, m)).ToArray(), 5000);
         }
 
         /// <summary>Closes every connection with that reason (the client sees it as its error text).</summary>

@@ -1,7 +1,6 @@
 // Stand-in for the engine host's scene (not an engine scene file): the scene objects that hold
 // Core.Bootstrap and the objects its fields name, built through the engine stand-in.
 using System;
-using System.IO;
 using UnityEngine;
 
 namespace Player
@@ -47,27 +46,14 @@ namespace Player
   } } ] }
 ]";
 
-        /// <summary>Finds src/Resources from the current folder or the program's folder upward.</summary>
-        public static string FindResources()
-        {
-            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
-            {
-                for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
-                {
-                    var candidate = Path.Combine(dir.FullName, "src", "Resources");
-                    if (Directory.Exists(candidate)) return candidate;
-                }
-            }
-            throw new DirectoryNotFoundException("src/Resources not found");
-        }
-
         /// <summary>Starts the game as the engine host does: a fresh scene whose Bootstrap wakes up.</summary>
         public static void Start(string resourcesRoot = null)
         {
             // The host loads the game's assembly before it builds the scene from type names.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Core.Bootstrap).TypeHandle);
             EngineHost.Reset();
-            EngineHost.ResourcesRoot = resourcesRoot ?? FindResources();
+            // Without a folder the stand-in finds src/Resources above the working or program folder.
+            if (resourcesRoot != null) EngineHost.ResourcesRoot = resourcesRoot;
             EngineHost.Install();
             EngineHost.BuildScene(Scene);
         }
