@@ -15,12 +15,14 @@ namespace Tests
     {
         public GameServerHost Server { get; }
 
-        public GameSession(string repliesDir = null)
+        /// <param name="firstFrameDelay">Seconds the first frame comes late, as on a loaded machine.</param>
+        public GameSession(string repliesDir = null, double firstFrameDelay = 0)
         {
             Server = new GameServerHost(repliesDir) { Log = null };
             Environment.SetEnvironmentVariable("GAME_URL", Server.Url);
             Environment.SetEnvironmentVariable("WS_URL", Server.WsUrl);
             PlayerScene.Start();
+            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(firstFrameDelay));
             // Every prefab starts active; the login state hides the rest and shows the login panel.
             Assert(EngineHost.RunUntil(() => Active("ui/LOGIN") && !Active("ui/HUD"), 20), "the login panel never showed");
         }

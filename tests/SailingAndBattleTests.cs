@@ -160,7 +160,15 @@ namespace Tests
             game.Do("click " + mode);
             game.Do("click " + mode);
             Assert.True(game.Received("MODE expl"));
-            Assert.Equal(new[] { "MODE agro", "MODE hide", "NOP", "MODE agro", "MODE hide", "MODE expl" }, game.Server.Received.Skip(2));
+
+            // The battle button, last set while the mode was agro, follows the MODE reply too and cycles from it.
+            Send(game, "{\"data\":{\"tick\":3,\"hop\":0,\"interval\":10},\"responses\":[{\"type\":\"MODE\",\"mode\":\"expl\"}]}",
+                () => NextTurn() == "command_none");
+            Send(game, Encounter, () => Active(Buttons + "BATTLE_COMMAND"));
+            Assert.Equal("Balanced", Text(Buttons + "BATTLE_COMMAND/buttonText"));
+            game.Do("click " + Buttons + "BATTLE_COMMAND");
+            Assert.True(game.WaitFor(() => game.Server.Received.Count == 9));
+            Assert.Equal(new[] { "MODE agro", "MODE hide", "NOP", "MODE agro", "MODE hide", "MODE expl", "MODE agro" }, game.Server.Received.Skip(2));
         }
 
         [Fact]
@@ -181,6 +189,7 @@ namespace Tests
             Assert.Single(game.Server.Received, "REPAIR");
             game.Do("click " + SortButtons + "REPAIR/confirmPanel/confirmButton");
             Assert.True(game.WaitFor(() => game.Server.Received.Count(c => c == "REPAIR") == 2));
+            Assert.False(Active(SortButtons + "REPAIR/confirmPanel"));
         }
 
         [Fact]
@@ -356,6 +365,8 @@ namespace Tests
             LogIn(game);
 
             Send(game, "{\"responses\":[{\"type\":\"ERROR\",\"msg\":\"Session expired.\"}]}", () => Active("ui/SERVER_DEBUGGER/restartButton"));
+            game.Do("wait 1"); // past the second the start leaves the panel up
+            Assert.True(Active("ui/SERVER_DEBUGGER/restartButton"));
             Assert.Equal("Connection is lost, please re-enter the game.", Text("ui/SERVER_DEBUGGER/serverMessageText"));
 
             game.Do("click ui/SERVER_DEBUGGER/restartButton");
@@ -404,6 +415,9 @@ namespace Tests
             Assert.Equal("An error occurred when starting the game, please re-enter the game.", Text("ui/SERVER_DEBUGGER/serverMessageText"));
             game.Do("wait 1");
             Assert.Equal("", Text("ui/HUD/playerNameText"));
+            Assert.True(Active("ui/SERVER_DEBUGGER/restartButton"));
+            game.Do("click ui/SERVER_DEBUGGER/restartButton");
+            Assert.True(Active("ui/LOGIN"));
         }
     }
 }

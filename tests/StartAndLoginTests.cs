@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -31,6 +32,20 @@ namespace Tests
             Assert.True(GameSession.Active("gameOjects/DOCK"));
             Assert.True(GameSession.Active("ui/CONSOLE_LOG"));
             Assert.False(GameSession.Active("ui/LOGIN"));
+        }
+
+        [Fact]
+        public void UnderLoadAQuickCatalogueReplyStillLetsTheLoginThrough()
+        {
+            SoundProvider.LoadSound(null); // as in a fresh Player: no SoundPlayer has run Start yet
+            // The catalogue (none in this empty folder) is answered before the late first frame.
+            using var game = new GameSession(Directory.CreateTempSubdirectory("replies").FullName, firstFrameDelay: 1);
+
+            game.Do("type ui/LOGIN/loginInputField captain");
+            game.Do("type ui/LOGIN/passwordInputField secret");
+            game.Do("click ui/LOGIN/loginButton");
+
+            Assert.True(game.Received("STATE"));
         }
 
         [Fact]

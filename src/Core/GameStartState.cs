@@ -80,10 +80,13 @@ namespace Core
 
         public override void Exit()
         {
-            // The debug panel stays up 1 unit longer, then hides.
+            // The debug panel stays up 1 unit longer, then hides, unless an error shown on it
+            // since has brought up its restart button.
+            ButtonView restartButton = new AssetProvider().GetAssetPrefab(UIPanelVariants.SERVER_DEBUGGER, _resourcesStorageProvider).GetComponent<ServerDebuggerView>().RestartButton;
             _startTimer.StartTimerWithAction(1, () => 
             { 
-                _switcher.Switch(UIPanelVariants.SERVER_DEBUGGER, false); 
+                if (!restartButton.gameObject.activeSelf)
+                    _switcher.Switch(UIPanelVariants.SERVER_DEBUGGER, false); 
             });
 
             _switcher.SwitchObjectsByConstants(activeOnStart, true);

@@ -133,9 +133,9 @@ namespace Core
                         SwitchBackground(arriveModel, false);
                     }
                 }
-                // Command button views are set only once, after the first reply has been
-                // processed.
-                if(_gameStart)
+                // Command button views are set after the first reply and after every MODE reply,
+                // so each mode button shows the server's mode.
+                if(_gameStart || Array.Exists(requestModel.responses, response => response.type == "MODE"))
                 {
                     foreach (var commandButton in _resourcesStorageProvider.GetResourcesStorage.AssetsResourceses[typeof(CommandButtonVariants)].Assets.Values)
                     {

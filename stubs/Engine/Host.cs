@@ -91,8 +91,6 @@ namespace UnityEngine
             Time.time = now;
             Time.frameCount++;
 
-            context.RunPending();
-
             var live = behaviours.ToList();
             foreach (var b in live)
                 if (!b.started && !b.destroyed && b.isActiveAndEnabled)
@@ -100,6 +98,7 @@ namespace UnityEngine
                     b.started = true;
                     Send(b, "Start");
                 }
+            context.RunPending();
             foreach (var b in live)
                 if (b.started && !b.destroyed && b.isActiveAndEnabled) Send(b, "Update");
 
@@ -414,7 +413,7 @@ namespace UnityEngine
 
             public override SynchronizationContext CreateCopy() => this;
 
-            /// <summary>Runs what was posted before this frame began; work posted meanwhile waits for the next frame.</summary>
+            /// <summary>Runs what was posted before this call; work posted meanwhile waits for the next frame.</summary>
             internal void RunPending()
             {
                 for (int n = queue.Count; n > 0 && queue.TryDequeue(out var item); n--)
