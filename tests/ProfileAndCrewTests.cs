@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using Core;
+using GameServer;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -14,11 +15,11 @@ namespace Tests
         const string Card = Crew + "/_pagePrefab/_crewCardViews";
         const string Hire = "ui/HIRE";
 
-        static GameSession LoggedIn()
+        static GameSession LoggedIn(string replies = null)
         {
             // The image event is static: drop the handlers of earlier sessions in this process.
             JSCommandSender.onNFTImagedDownloaded = null;
-            var game = new GameSession();
+            var game = new GameSession(replies);
             game.LogIn();
             Assert.True(game.WaitFor(() => GameSession.Text(Crew + "/_totalCrewText") == "2 | 4"));
             return game;
@@ -27,6 +28,19 @@ namespace Tests
         static string StateReply() =>
             File.ReadAllText(Path.Combine(Directory.GetCurrentDirectory(), "../../../../stubs/GameServer/replies/STATE.json"))
                 .Replace("{{BASE_URL}}", "http://127.0.0.1/");
+
+        /// <summary>The sample replies less NFT_SET_SHIP.json, whose nft_set would mark the first two cards on the ship.</summary>
+        static string RepliesWithoutNftSet()
+        {
+            string src = GameServerHost.DefaultRepliesDir(), dir = Directory.CreateTempSubdirectory("replies").FullName;
+            foreach (string f in Directory.GetFiles(src, "*", SearchOption.AllDirectories).Where(f => Path.GetFileName(f) != "NFT_SET_SHIP.json"))
+            {
+                string to = Path.Combine(dir, Path.GetRelativePath(src, f));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(f, to);
+            }
+            return dir;
+        }
 
         static Sprite CardImage(int i) =>
             EngineHost.Find(P + "/nFTPanelView/nFTPageViewPrefab/nFTCardViews" + i + "/nftImage").GetComponent<Image>().sprite;
@@ -53,9 +67,9 @@ namespace Tests
         }
 
         [Fact]
-        public void CardsGetTheirImagesAndLaterCardsReachTheEquippedListSentOnClose()
+        public void CardsGetTheirImagesLaterListsReachTheEquippedListAndEveryEquipButtonActsOnItsCard()
         {
-            using var game = LoggedIn();
+            using var game = LoggedIn(RepliesWithoutNftSet());
             Assert.True(game.WaitFor(() => CardImage(0) != null && CardImage(1) != null));
 
             game.Server.Send("{\"responses\":[{\"type\":\"NFT_UPDATE\",\"nft\":{\"cards\":[" +
@@ -71,6 +85,32 @@ namespace Tests
             Assert.Equal("2 | 10", GameSession.Text(P + "/nFTPanelView/nftEquipedText0"));
             game.Do("click " + P + "/closeButtonView");
             Assert.True(game.Received("NFT SET SHIP 101 103 "));
+
+            // The stats panel's Equip acts on the card it shows.
+            const string Cards = P + "/nFTPanelView/nFTPageViewPrefab/nFTCardViews", Stats = P + "/nFTPanelView/nFTStatsPanel";
+            game.Do("click ui/STATS");
+            game.Do("click " + Cards + "0/frameButton/_button");
+            game.Do("click " + Stats + "/equipButton/_button");
+            Assert.Equal("Equip", GameSession.Text(Cards + "0/equipButton/text"));
+            Assert.Equal("Equip", GameSession.Text(Stats + "/equipButton/text"));
+
+            // A later list drops 101: its old view, now 102's, unequips 102.
+            game.Server.Send("{\"responses\":[{\"type\":\"NFT_UPDATE\",\"nft\":{\"cards\":[" +
+                "{\"id\":102,\"lv\":2,\"on\":\"ship\",\"date\":\"2024-04-02T00:00:00\"},{\"id\":103,\"lv\":3,\"on\":\"ship\",\"date\":\"2024-04-03T00:00:00\"}," +
+                "{\"id\":104,\"lv\":1,\"on\":\"\",\"date\":\"2024-04-04T00:00:00\"},{\"id\":105,\"lv\":2,\"on\":\"\",\"date\":\"2024-04-05T00:00:00\"}]}}]}");
+            Assert.True(game.WaitFor(() => GameSession.Text(Cards + "0/idText") == "#102"));
+            game.Do("click " + Cards + "0/equipButton/_button");
+            Assert.Equal("Equip", GameSession.Text(Cards + "0/equipButton/text"));
+            Assert.Equal("1 | 10", GameSession.Text(P + "/nFTPanelView/nftEquipedText0"));
+            game.Do("click " + P + "/closeButtonView");
+            Assert.True(game.Received("NFT SET SHIP 103 "));
+
+            // The tab's equip best equips every card.
+            game.Do("click ui/STATS");
+            game.Do("click " + P + "/nFTPanelView/equipBestNFT/_button");
+            Assert.Equal("4 | 10", GameSession.Text(P + "/nFTPanelView/nftEquipedText0"));
+            game.Do("click " + P + "/closeButtonView");
+            Assert.True(game.Received("NFT SET SHIP 102 103 104 105 "));
         }
 
         [Fact]
@@ -155,12 +195,14 @@ namespace Tests
             game.Do("click dockButtons/HIRE");
             Assert.Equal("Jack", GameSession.Text(Hire + "/_hirePanel/_nameText"));
             game.Do("click " + Hire + "/_hirePanel/_hireButton/_button");
+            Assert.True(GameSession.Active(Hire + "/_hirePanel"));
             Assert.Equal("300", GameSession.Text(Hire + "/_confirmPanel/_confirmCostText"));
             game.Do("click " + Hire + "/_confirmPanel/_confirmButton/_button");
             Assert.True(game.Received("AGENT HIRE 7"));
 
             Assert.True(game.WaitFor(() => GameSession.Active("ui/NEW_HIRE")));
             Assert.Equal("Jack", GameSession.Text("ui/NEW_HIRE/_nameText"));
+            Assert.StartsWith("<b><color=#EBAB55>300<", GameSession.Text("ui/NEW_HIRE/_costText"));
             Assert.Equal("0d 02:15", GameSession.Text("dockButtons/HIRE/_cdTimerText"));
             Assert.False(EngineHost.Find("dockButtons/HIRE").GetComponent<Button>().interactable);
         }
@@ -175,6 +217,7 @@ namespace Tests
             Assert.True(game.Received("AGENT REROLL 7"));
 
             Assert.True(game.WaitFor(() => GameSession.Text(Hire + "/_hirePanel/_nameText") == "Mary Read"));
+            Assert.True(GameSession.Active(Hire + "/_hirePanel"));
             Assert.Equal("0d 01:00", GameSession.Text(Hire + "/_hirePanel/_rerollText"));
             Assert.False(EngineHost.Find(Hire + "/_hirePanel/_rerollButton/_button").GetComponent<Button>().interactable);
         }
@@ -203,7 +246,7 @@ namespace Tests
             game.Do("click " + Card + "1/_equipButton/_button");
             Assert.Equal("Buy an active crew slot for 1000?", GameSession.Text(Crew + "/_attentionPanelView/_questionText"));
 
-            game.Do("click dockButtons/HIRE");
+            // The hire panel stayed open behind the profile.
             game.Do("click " + Hire + "/_hirePanel/_hireButton/_button");
             Assert.True(GameSession.Active(Hire + "/_alertPanel"));
             Assert.Equal("There is no free crew slot.", GameSession.Text(Hire + "/_alertPanel/_alertText"));

@@ -26,6 +26,7 @@ namespace Core
         private CrewSlotInfoModel _slotInfo = new CrewSlotInfoModel();
         private CrewAgentsModel[] _active = new CrewAgentsModel[0];
         private CrewAgentsModel[] _inactive = new CrewAgentsModel[0];
+        private int _paidHireCost;
 
         public CrewResponsesHandler(CoroutineManager coroutineRunner, IProvideGameData provideGameData,
             IAssetProvider assetProvider, IResourcesStorageProvider resourcesStorageProvider)
@@ -202,6 +203,7 @@ namespace Core
                     _hirePanel.ConfirmCostText.text = agent.hire_cost.ToString();
                     _hirePanel.ConfirmButton.OnButtonPressed = () =>
                     {
+                        _paidHireCost = agent.hire_cost;
                         JSCommandSender.SendCommand(ConstantCommands.AGENT_HIRE + " " + agent.id);
                         _hirePanel.ConfirmPanel.SetActive(false);
                     };
@@ -236,6 +238,8 @@ namespace Core
             _hirePanel.HirePanel.gameObject.SetActive(false);
             _hirePanel.HireResultPanel.SetActive(true);
             _newHirePanel.gameObject.SetActive(true);
+            // The crew lists carry no hire_cost; the cost shown is the one confirmed.
+            agent.hire_cost = _paidHireCost;
             SetAgentInfo(_newHirePanel, agent);
             SetAgentSprite(agent, _newHirePanel.SetImage);
         }

@@ -60,9 +60,16 @@ namespace Core
 
                         // This adds a handler and never removes the old one, so calling this again
                         // for the same page stacks handlers.
-                        nFTPage.NFTCardViews[i].FrameButton.OnButtonPressed += () =>
+                        NFTCardView cardView = nFTPage.NFTCardViews[i];
+                        cardView.FrameButton.OnButtonPressed += () =>
                         {
                             panelViewChanger.SetPanelView(currentCardModel, _nFTSpritesResources);
+                            // Equip here runs the card's own Equip, then shows the card's new state.
+                            _nFTPanelView.NFTStatsPanel.EquipButton.OnButtonPressed = () =>
+                            {
+                                cardView.EquipButton.OnButtonPressed?.Invoke();
+                                panelViewChanger.SetPanelView(currentCardModel, _nFTSpritesResources);
+                            };
                         };
                     }
                 }

@@ -59,6 +59,12 @@ namespace Core.Controllers
             }
         }
 
+        public void ClearCards()
+        {
+            _eqiupedNFTs.Clear();
+            _uneqiupedNFTs.Clear();
+        }
+
         public NFTPanelController()
         {
             _eqiupedNFTs = new Dictionary<int, NFTObjectModel>();

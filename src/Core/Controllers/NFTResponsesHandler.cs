@@ -84,8 +84,9 @@ namespace Core.Controllers
                     }
                     else if (response.type == "NFT_UPDATE")
                     {
-                        // Each NFT_UPDATE replaces the stored card list.
+                        // Each NFT_UPDATE replaces the stored card list and the controller's sets.
                         _nFTCardsModel.cards = response.nft.cards;
+                        _nFTPanelController.ClearCards();
 
                         _imageLink = response.nft.img_path;
                         int equippedNFTAmount = 0;
@@ -180,14 +181,14 @@ namespace Core.Controllers
         }
 
         /// <summary>
-        /// Rebuilds the card pages, then wires the tip and its equip button once the view is ready.
+        /// Rebuilds the card pages, then wires the tip and the equip-best buttons once the view is ready.
         /// </summary>
         private void TryShowNewNFT(string zone, NFTCardModel[] cardModels)
         {
             SetUpNFTView(cardModels, onSetUpEndAction: () =>
             {
                 _setTipChanger.TryShowTip(zone, cardModels);
-                _setTipChanger.SetEquipButtonAction(() =>
+                System.Action equipBestNFT = () =>
                 {
                     NFTCardsModel nFTCard = new NFTCardsModel();
                     // Equip-best picks cards from the list this view was built with, then the
@@ -203,7 +204,9 @@ namespace Core.Controllers
                     SetEquippedText(equippedNFT);
 
                     _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
-                });
+                };
+                _setTipChanger.SetEquipButtonAction(equipBestNFT);
+                _playerProfileView.NFTPanelView.EquipBestNFT.OnButtonPressed = equipBestNFT;
                 _nFTPanelController.SetUp();
             });
             // Set after SetUpNFTView is started; as an async void method it may not have run its
