@@ -128,6 +128,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ShopCountsBlockedArtifactsAndRefusesABuyIntoAFullBag()
+        {
+            using var game = InDock();
+            game.Server.Send("{\"responses\":[{\"type\":\"AF_UPDATE\",\"af\":{\"af_slots\":2,\"artifacts\":{\"free\":[{\"id\":1,\"pos\":0,\"count\":5}],\"block\":[{\"id\":3,\"pos\":1,\"count\":1}]}}}]}");
+            game.Do("click dockButtons/SHOP");
+            Assert.True(game.WaitFor(() => GameSession.Text(Shop + "/amountText") == "Maximum slots amount: 2/2"));
+            const string spyglass = Shop + "/profilePageViewPrefab/shopArtifactViews1";
+
+            game.Do("click " + spyglass + "/buyButton/_button");
+            game.Do("click " + spyglass + "/confirmButton/_button");
+            game.Do("wait 0.5");
+
+            Assert.DoesNotContain(game.Server.Received, c => c.StartsWith("BUY"));
+        }
+
+        [Fact]
         public void ShopSplitsMoreThanTwelveItemsOverPages()
         {
             using var game = InDock();

@@ -93,6 +93,19 @@ namespace Tests
             Assert.True(game.WaitFor(() => EngineHost.Find(Bank + "/depositPanel/_fastDeposit/_slotsRoot").transform.childCount == 2
                 && EngineHost.Find(Bank + "/depositPanel/_fastDeposit/_slotsRoot").transform.GetChild(1).gameObject.activeSelf));
             Assert.True(GameSession.Active(Bank));
+
+            // Shorter lists leave no row of the longer ones, and a deposit's transactions are no picks.
+            game.Server.Send("{\"responses\":[{\"type\":\"GET_BANK_TRANSACTIONS\",\"bank\":{\"nft_lvl\":-1,\"nft_img\":\"\",\"rewards\":[],"
+                + "\"deposits\":[{\"type\":\"FAST\",\"transactions\":[{\"id\":6,\"piastrs\":1.0}]}]}}]}");
+            Assert.True(game.WaitFor(() => EngineHost.Find(Bank + "/depositPanel/_fastDeposit/_slotsRoot").transform.childCount == 1));
+            game.Do("click " + Bank + "/depositPanel/_fastDeposit/_createDepositButton");
+            Assert.True(GameSession.Active(rewards));
+            Assert.False(GameSession.Active(rewards + "/_rewardSlotPrefab"));
+            game.Do("click " + Bank + "/_allRewardsView/_applyButton");
+            Assert.NotEqual("1", GameSession.Text(Bank + "/_combineApplyView/_piastrsAmount"));
+            game.Do("click " + Bank + "/_combineApplyView/_combineButton");
+            game.Do("wait 0.5");
+            Assert.Single(game.Server.Received, c => c.StartsWith("CREATE_BANK_DEPOSIT"));
         }
 
         [Fact]
@@ -114,6 +127,7 @@ namespace Tests
             // The reply marks reward 4 claimed and reports the transaction.
             Assert.True(game.WaitFor(() => GameSession.Text(slots + "/rewardSlotPrefab/claimButton/text") == "Claimed"));
             Assert.False(EngineHost.Find(slots + "/rewardSlotPrefab/claimButton").GetComponent<Button>().interactable);
+            Assert.False(EngineHost.Find(slots + "/rewardSlotPrefab/convertButton").GetComponent<Button>().interactable);
             Assert.Equal("Transaction 7: ok", GameSession.Text(Bank + "/claimPanel/exchaneResultPanel/exchangeText"));
             Assert.Equal("12.5", GameSession.Text(Bank + "/claimPanel/exchanePanel/piastrsText"));
 
@@ -137,6 +151,11 @@ namespace Tests
             try { game.Do("click " + card + "/buyButton"); }
             finally { Console.SetOut(console); }
             Assert.Contains("OpenURL: " + game.Server.Url + "account/bank/buy", output.ToString());
+
+            game.Server.Send("{\"responses\":[{\"type\":\"BANK_GET_DOUBLOONS_PACKAGES\",\"doubloons_packages\":[{\"id\":9,\"price\":7,\"base_amount\":700}]}]}");
+            Assert.True(game.WaitFor(() => GameSession.Text(Bank + "/buyDoubloonsPanel/doubloonsCardViews0/doublounsText") == "700"));
+            Assert.False(GameSession.Active(card));
+            Assert.False(GameSession.Active(Bank + "/buyDoubloonsPanel/doubloonsCardViews2"));
         }
 
         [Fact]

@@ -101,6 +101,7 @@ namespace Core
                 slot.DaysText.text = reward.DaysTax + " day";
                 slot.ClaimButton.Text.text = reward.IsClaimed ? "Claimed" : "Claim";
                 slot.ClaimButton.SwitchInteraction(!reward.IsClaimed);
+                slot.ConvertButton.SwitchInteraction(!reward.IsClaimed);
                 slot.ClaimButton.OnButtonPressed += () => JSCommandSender.SendCommand($"{ConstantCommands.BANK_CLAIM} {reward.Id}", true);
                 slot.ConvertButton.OnButtonPressed += () => SetupExchange(reward, bank.claim_course);
                 _claimSlots.Add(slot);

@@ -34,12 +34,15 @@ namespace Core
                 for (int i = 0; i < cards.Length && i < response.doubloons_packages.Length; i++)
                 {
                     DoubloonsModel package = response.doubloons_packages[i];
+                    cards[i].gameObject.SetActive(true);
                     cards[i].DoublounsText.text = package.base_amount.ToString();
                     cards[i].BonusValueText.text = "+" + package.bonus_amount;
                     cards[i].BuyButton.Text.text = package.price.ToString();
                     cards[i].BuyButton.OnButtonPressed = () =>
                         Application.OpenURL(_provideGameData.GetGameURL + WebRequestLinksConstants.BUY_DOUBLOONS);
                 }
+                for (int i = response.doubloons_packages.Length; i < cards.Length; i++)
+                    cards[i].gameObject.SetActive(false);
             }
         }
     }

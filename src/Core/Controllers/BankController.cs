@@ -159,13 +159,18 @@ public class BankController
         }
 
         _bankPanelView.AllRewardsView.PiastrsAmount.text = $"0";
+        _depositData = new Dictionary<DepositVariants, BankDepositModel>();
     }
 
     public void CreateReports(AllRewardsView allRewardsView, int rewardsAmount)
     {
         int length = allRewardsView.RewardSlots.Length;
-        // Shrinking cuts slots off the array without destroying their objects; growing makes new
-        // instances only for the added places.
+        // Shrinking destroys the slots cut off the array; growing makes new instances only for the
+        // added places.
+        for (int i = rewardsAmount; i < length; i++)
+        {
+            UnityEngine.Object.Destroy(allRewardsView.RewardSlots[i].gameObject);
+        }
         Array.Resize(ref allRewardsView.RewardSlots, rewardsAmount);
         for (int i = 0; i < rewardsAmount - length; i++)
         {
@@ -176,6 +181,10 @@ public class BankController
     private void CreateDeposits(DepositView depositView, int rewardsAmount)
     {
         int length = depositView.DepositSlots.Length;
+        for (int i = rewardsAmount; i < length; i++)
+        {
+            UnityEngine.Object.Destroy(depositView.DepositSlots[i].gameObject);
+        }
         Array.Resize(ref depositView.DepositSlots, rewardsAmount);
         for (int i = 0; i < rewardsAmount - length; i++)
         {
@@ -186,8 +195,8 @@ public class BankController
     private void SetupDeposit(ABankSlotView slot, BankDepositModel model)
     {
         slot.gameObject.SetActive(true);
-        // Picked rewards are reset on every deposit or reward slot setup, so earlier choices are
-        // dropped.
+        // Picked rewards are reset on every deposit setup and again by SetupRewardsSlots, so the
+        // deposit's transactions added here never stay as picks.
         _depositData = new Dictionary<DepositVariants, BankDepositModel>();
         for (int i = 0; i < model.transactions.Count; i++)
         {
@@ -214,7 +223,6 @@ public class BankController
         slot.DaysText.text = model.DaysTax + " day";
         slot.SlotSelected = false;
         SetCombineButtonView(slot.SlotSelected, slot);
-        _depositData = new Dictionary<DepositVariants, BankDepositModel>();
     }
 
     private void SetupRewardsButton(DepositVariants variant, BankRewardModel[] models)

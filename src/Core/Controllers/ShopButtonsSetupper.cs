@@ -42,8 +42,8 @@ namespace Core.Controllers
                         // 8 used, maxCount 5, gives 2 + 2*5 = 12.
                         int emptySlots = TryGetArtifact(playerArtifacts.artifacts.free, artifactId) != null ?
                                             TryGetArtifact(playerArtifacts.artifacts.free, artifactId).max_count - TryGetArtifact(playerArtifacts.artifacts.free, artifactId).count +
-                                            (playerArtifacts.af_slots - playerArtifacts.artifacts.free.Count) * maxCount
-                                            : (playerArtifacts.af_slots - playerArtifacts.artifacts.free.Count) * maxCount;
+                                            (playerArtifacts.af_slots - playerArtifacts.artifacts.free.Count - playerArtifacts.artifacts.block.Count) * maxCount
+                                            : (playerArtifacts.af_slots - playerArtifacts.artifacts.free.Count - playerArtifacts.artifacts.block.Count) * maxCount;
                         // The grid button always buys exactly one, whatever quantity the info
                         // panel shows.
                         SetBuyArtifactsButton(artifact.BuyButton, artifact.ConfirmButton, artifact, emptySlots != 0, _provideGameData.GetPiastrs >= cost, true);

@@ -24,7 +24,7 @@ namespace Core.Controllers
         {
             // Each shop page holds PAGE_ARTIFACTS_AMOUNT (12) items.
             _setUpper.SetUpArtifactsPanel(_shopArtifacts.Length, _shopArtifactsPanelView, PAGE_ARTIFACTS_AMOUNT);
-            _setUpper.SetUpAmountText(_shopArtifactsPanelView, _playerArtifacts.af_slots, _playerArtifacts.artifacts.free.Count);
+            _setUpper.SetUpAmountText(_shopArtifactsPanelView, _playerArtifacts.af_slots, _playerArtifacts.artifacts.free.Count + _playerArtifacts.artifacts.block.Count);
             _setUpper.SetUpPages(_shopArtifacts, _shopArtifactsPanelView, _artefactsInfoStorage);
         }
 
