@@ -48,6 +48,13 @@ namespace Tests
 
         static bool Bold(string path) => EngineHost.Find(path).GetComponent<TMP_Text>().fontStyle == FontStyles.Bold;
 
+        /// <summary>The names of the toggles that are on in a row of tabs.</summary>
+        static string[] On(string row)
+        {
+            Transform t = EngineHost.Find(row).transform;
+            return Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.GetComponent<Toggle>()?.isOn == true).Select(c => c.name).ToArray();
+        }
+
         [Fact]
         public void LeaderboardTabsFetchTheirViewAndRefreshOnEveryServerMessageWhileOpen()
         {
@@ -58,6 +65,7 @@ namespace Tests
             Assert.Contains("GET /stat/?view=deaths&id=42", game.Server.HttpRequests);
             Assert.True(Bold("ui/LEADERBOARD/TextStatsViews14/nicknamesTexts") && Bold("ui/LEADERBOARD/TextStatsViews1/pointsTexts"));
             Assert.False(Bold("ui/LEADERBOARD/TextStatsViews0/nicknamesTexts"));
+            Assert.Equal(new[] { "_toggles0" }, On("ui/LEADERBOARD/buttonsPageViews"));
 
             // pvp_wins: the player is first, with only two rows: "...", the player, next, "..." after the top rows.
             game.Do("click ui/LEADERBOARD/buttonsPageViews/_toggles3");
@@ -65,6 +73,10 @@ namespace Tests
             Assert.Equal(new[] { "...", "Black Pearl", "Sea Witch", "..." },
                 Enumerable.Range(11, 4).Select(i => GameSession.Text($"ui/LEADERBOARD/TextStatsViews{i}/nicknamesTexts")));
             Assert.True(Bold("ui/LEADERBOARD/TextStatsViews12/nicknamesTexts") && !Bold("ui/LEADERBOARD/TextStatsViews13/nicknamesTexts"));
+            Assert.Equal(new[] { "_toggles3" }, On("ui/LEADERBOARD/buttonsPageViews"));
+            // Clicking the tab that is on keeps it on, and the refresh below still fetches its view.
+            game.Do("click ui/LEADERBOARD/buttonsPageViews/_toggles3");
+            Assert.Equal(new[] { "_toggles3" }, On("ui/LEADERBOARD/buttonsPageViews"));
 
             game.Server.Send("{\"responses\":[{\"type\":\"INFO\",\"msg\":\"Ahoy\"}]}");
             Assert.True(game.WaitFor(() => game.Server.HttpRequests.Count(r => r.Contains("view=pvp_wins")) == 2));
@@ -99,8 +111,13 @@ namespace Tests
             Assert.Empty(Lines(0));
             Assert.Empty(Lines(1));
             Assert.EndsWith("(<color=#FB3625>PVP</color>) Repelled a raid", Lines(2).Single());
+            // Clicking the tab that is on keeps it on, with its list.
+            game.Do("click ui/DIARY/logsPanel/toggles/PVP");
+            Assert.Equal(new[] { "PVP" }, On("ui/DIARY/logsPanel/toggles"));
+            Assert.EndsWith("(<color=#FB3625>PVP</color>) Repelled a raid", Lines(2).Single());
 
             game.Do("click ui/DIARY/logsPanel/toggles/MASTER");
+            Assert.Equal(new[] { "MASTER" }, On("ui/DIARY/logsPanel/toggles"));
             Assert.Single(Lines(0));
             Assert.Single(Lines(2));
         }
@@ -279,6 +296,7 @@ namespace Tests
             Assert.True(game.WaitFor(() => First().EndsWith("] Ahoy")));
 
             var size = EngineHost.Find("ui/CONSOLE_LOG/consoleTransform").GetComponent<RectTransform>();
+            Assert.Equal(160f, size.sizeDelta.y);
             game.Do("click ui/CONSOLE_LOG/consoleOpenButton");
             Assert.Equal(480f, size.sizeDelta.y);
             game.Do("click ui/CONSOLE_LOG/consoleOpenButton");

@@ -118,23 +118,40 @@ namespace UnityEngine.UI
         }
     }
 
+    /// <summary>A toggle of the group turning on turns its other enabled toggles off first (so the chosen one's
+    /// event comes last); one that is on stays on when clicked.</summary>
+    public class ToggleGroup : UIBehaviour
+    {
+        internal readonly List<Toggle> toggles = new List<Toggle>();
+    }
+
     public class Toggle : Selectable, IPointerClickHandler
     {
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
 
         [SerializeField] internal bool _isOn;
+        [SerializeField] internal ToggleGroup _group;
         public ToggleEvent onValueChanged = new ToggleEvent();
 
         public bool isOn
         {
             get => _isOn;
-            set { if (_isOn == value) return; _isOn = value; onValueChanged.Invoke(value); }
+            set
+            {
+                if (_isOn == value) return;
+                _isOn = value;
+                if (value && _group != null) foreach (var t in _group.toggles.ToArray()) if (t != this) t.isOn = false;
+                onValueChanged.Invoke(value);
+            }
         }
         public void SetIsOnWithoutNotify(bool value) => _isOn = value;
 
+        void OnEnable() { if (_group != null) _group.toggles.Add(this); }
+        void OnDisable() { if (_group != null) _group.toggles.Remove(this); }
+
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (isActiveAndEnabled && interactable) isOn = !isOn;
+            if (isActiveAndEnabled && interactable && !(isOn && _group != null)) isOn = !isOn;
         }
     }
 
