@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using GameServer;
 using Player;
@@ -25,6 +26,17 @@ namespace Tests
             System.Threading.Thread.Sleep(TimeSpan.FromSeconds(firstFrameDelay));
             // Every prefab starts active; the login state hides the rest and shows the login panel.
             Assert(EngineHost.RunUntil(() => Active("ui/LOGIN") && !Active("ui/HUD"), 20), "the login panel never showed");
+        }
+
+        /// <summary>A reply folder holding only the state (none for ""), the accounts and the catalogue, so commands stay pending orders.</summary>
+        public static string QuietReplies(string state = null)
+        {
+            string dir = Directory.CreateTempSubdirectory("replies").FullName, defaults = GameServerHost.DefaultRepliesDir();
+            File.Copy(Path.Combine(defaults, "accounts.txt"), Path.Combine(dir, "accounts.txt"));
+            Directory.CreateDirectory(Path.Combine(dir, "stat"));
+            File.Copy(Path.Combine(defaults, "stat", "artifacts.json"), Path.Combine(dir, "stat", "artifacts.json"));
+            if (state != "") File.WriteAllText(Path.Combine(dir, "STATE.json"), state ?? File.ReadAllText(Path.Combine(defaults, "STATE.json")));
+            return dir;
         }
 
         public string Do(string line) => PlayerConsole.Execute(line);

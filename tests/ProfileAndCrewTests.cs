@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using Core;
-using GameServer;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -28,19 +27,6 @@ namespace Tests
         static string StateReply() =>
             File.ReadAllText(Path.Combine(Directory.GetCurrentDirectory(), "../../../../stubs/GameServer/replies/STATE.json"))
                 .Replace("{{BASE_URL}}", "http://127.0.0.1/");
-
-        /// <summary>The sample replies less NFT_SET_SHIP.json, whose nft_set would mark the first two cards on the ship.</summary>
-        static string RepliesWithoutNftSet()
-        {
-            string src = GameServerHost.DefaultRepliesDir(), dir = Directory.CreateTempSubdirectory("replies").FullName;
-            foreach (string f in Directory.GetFiles(src, "*", SearchOption.AllDirectories).Where(f => Path.GetFileName(f) != "NFT_SET_SHIP.json"))
-            {
-                string to = Path.Combine(dir, Path.GetRelativePath(src, f));
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(f, to);
-            }
-            return dir;
-        }
 
         static Sprite CardImage(int i) =>
             EngineHost.Find(P + "/nFTPanelView/nFTPageViewPrefab/nFTCardViews" + i + "/nftImage").GetComponent<Image>().sprite;
@@ -69,7 +55,7 @@ namespace Tests
         [Fact]
         public void CardsGetTheirImagesLaterListsReachTheEquippedListAndEveryEquipButtonActsOnItsCard()
         {
-            using var game = LoggedIn(RepliesWithoutNftSet());
+            using var game = LoggedIn(GameSession.QuietReplies());
             Assert.True(game.WaitFor(() => CardImage(0) != null && CardImage(1) != null));
 
             game.Server.Send("{\"responses\":[{\"type\":\"NFT_UPDATE\",\"nft\":{\"cards\":[" +

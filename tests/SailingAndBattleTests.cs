@@ -24,17 +24,6 @@ namespace Tests
 
         static string Stats(string player) => "{\"type\":\"STATS_UPDATE\",\"player\":{" + player + "}}";
 
-        /// <summary>A reply folder holding only the state (none for ""), the accounts and the catalogue, so commands stay pending orders.</summary>
-        static string QuietReplies(string state = null)
-        {
-            string dir = Directory.CreateTempSubdirectory("replies").FullName, defaults = GameServerHost.DefaultRepliesDir();
-            File.Copy(Path.Combine(defaults, "accounts.txt"), Path.Combine(dir, "accounts.txt"));
-            Directory.CreateDirectory(Path.Combine(dir, "stat"));
-            File.Copy(Path.Combine(defaults, "stat", "artifacts.json"), Path.Combine(dir, "stat", "artifacts.json"));
-            if (state != "") File.WriteAllText(Path.Combine(dir, "STATE.json"), state ?? File.ReadAllText(Path.Combine(defaults, "STATE.json")));
-            return dir;
-        }
-
         static bool Active(string path) => GameSession.Active(path);
         static string Text(string path) => GameSession.Text(path);
         static T Get<T>(string path) where T : Component => EngineHost.Find(path).GetComponent<T>();
@@ -99,7 +88,7 @@ namespace Tests
         [Fact]
         public void DepartAndNavigateSendTheOrderShowItAsNextTurnAndCancelWithNop()
         {
-            using var game = new GameSession(QuietReplies());
+            using var game = new GameSession(GameSession.QuietReplies());
             LogIn(game);
 
             game.Do("click " + Buttons + "DEPART");
@@ -126,7 +115,7 @@ namespace Tests
         public void DepartWithoutTheLeaveTutorialFlagSendsNoNavOnItsFirstPress()
         {
             string state = File.ReadAllText(Path.Combine(GameServerHost.DefaultRepliesDir(), "STATE.json"));
-            using var game = new GameSession(QuietReplies(state.Replace("\"tutors\":\"11111111\"", "\"tutors\":\"11110111\"")));
+            using var game = new GameSession(GameSession.QuietReplies(state.Replace("\"tutors\":\"11111111\"", "\"tutors\":\"11110111\"")));
             LogIn(game);
 
             game.Do("click " + Buttons + "DEPART");
@@ -139,7 +128,7 @@ namespace Tests
         [Fact]
         public void TheModeButtonCyclesSendingModeOrNopAndTheModeReplySetsTheCurrentMode()
         {
-            using var game = new GameSession(QuietReplies());
+            using var game = new GameSession(GameSession.QuietReplies());
             LogIn(game);
             const string mode = Buttons + "EXPLORE_COMMAND";
             Assert.Equal("Balanced", Text(mode + "/buttonText"));
@@ -174,7 +163,7 @@ namespace Tests
         [Fact]
         public void RepairSendsRepairWhenResourcesCoverTheCostElseShowsTheCostToConfirm()
         {
-            using var game = new GameSession(QuietReplies());
+            using var game = new GameSession(GameSession.QuietReplies());
             LogIn(game);
             game.Server.Send(Depart);
             Send(game, Batch(Stats("\"def\":20")), () => Get<Button>(SortButtons + "REPAIR").interactable);
@@ -195,7 +184,7 @@ namespace Tests
         [Fact]
         public void FullRepairInTheDockSendsRepairFull()
         {
-            using var game = new GameSession(QuietReplies());
+            using var game = new GameSession(GameSession.QuietReplies());
             LogIn(game);
             Send(game, Batch(Stats("\"hp\":40")), () => Get<Button>(SortButtons + "FULL_REPAIR").interactable);
 
@@ -207,7 +196,7 @@ namespace Tests
         [Fact]
         public void RepairButtonsAreEnabledOnlyWhenTheShipNeedsItAndItCanBePaid()
         {
-            using var game = new GameSession(QuietReplies());
+            using var game = new GameSession(GameSession.QuietReplies());
             LogIn(game);
             Button repair = Get<Button>(SortButtons + "REPAIR"), full = Get<Button>(SortButtons + "FULL_REPAIR");
             Assert.False(repair.interactable || full.interactable);
@@ -240,7 +229,7 @@ namespace Tests
         [Fact]
         public void VolleyShotSendsVolleyShotAndItsCooldownDisablesIt()
         {
-            using var game = new GameSession(QuietReplies());
+            using var game = new GameSession(GameSession.QuietReplies());
             LogIn(game);
             Send(game, Encounter, () => Active(EnemyButtons + "VOLLEY_SHOT"));
             Button volley = Get<Button>(EnemyButtons + "VOLLEY_SHOT");
@@ -258,7 +247,7 @@ namespace Tests
         [Fact]
         public void FleeSendsFleeItsInfoShowsTheChanceAndTheFleeReplyEndsTheBattle()
         {
-            using var game = new GameSession(QuietReplies());
+            using var game = new GameSession(GameSession.QuietReplies());
             LogIn(game);
             Send(game, Encounter, () => Active(SortButtons + "FLEE"));
 
@@ -389,7 +378,7 @@ namespace Tests
         [Fact]
         public void NoZoneWithinThirtySecondsShowsConnectionFailedAndRestart()
         {
-            using var game = new GameSession(QuietReplies(state: ""));
+            using var game = new GameSession(GameSession.QuietReplies(state: ""));
             game.Do("type ui/LOGIN/loginInputField captain");
             game.Do("type ui/LOGIN/passwordInputField secret");
             game.Do("click ui/LOGIN/loginButton");
@@ -406,7 +395,7 @@ namespace Tests
         public void AFirstBatchThatIsNotTheStateShowsTheStartErrorAndStopsTheGameCycle()
         {
             string state = File.ReadAllText(Path.Combine(GameServerHost.DefaultRepliesDir(), "STATE.json"));
-            using var game = new GameSession(QuietReplies("[" + Depart.Replace("\"DEPART\",", "\"DEPART\",\"mode\":\"expl\",") + "," + state + "]"));
+            using var game = new GameSession(GameSession.QuietReplies("[" + Depart.Replace("\"DEPART\",", "\"DEPART\",\"mode\":\"expl\",") + "," + state + "]"));
             game.Do("type ui/LOGIN/loginInputField captain");
             game.Do("type ui/LOGIN/passwordInputField secret");
             game.Do("click ui/LOGIN/loginButton");
