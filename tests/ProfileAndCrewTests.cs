@@ -97,6 +97,17 @@ namespace Tests
             Assert.Equal("4 | 10", GameSession.Text(P + "/nFTPanelView/nftEquipedText0"));
             game.Do("click " + P + "/closeButtonView");
             Assert.True(game.Received("NFT SET SHIP 102 103 104 105 "));
+
+            // At sea the stats panel's Equip and equip best are greyed like the cards' own Equip and change nothing.
+            game.Server.Send(SailingAndBattleTests.Depart);
+            Assert.True(game.WaitFor(() => !EngineHost.Find(P + "/nFTPanelView/equipBestNFT/_button").GetComponent<Button>().interactable));
+            game.Do("click ui/STATS");
+            game.Do("click " + Cards + "0/frameButton/_button");
+            game.Do("click " + Stats + "/equipButton/_button");
+            game.Do("click " + P + "/nFTPanelView/equipBestNFT/_button");
+            Assert.Equal("4 | 10", GameSession.Text(P + "/nFTPanelView/nftEquipedText0"));
+            game.Do("click " + P + "/closeButtonView");
+            Assert.False(game.Received("NFT SET SHIP 103 104 105 ", 1));
         }
 
         [Fact]

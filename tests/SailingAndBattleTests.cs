@@ -15,7 +15,7 @@ namespace Tests
         const string SortButtons = "Bootstrap/playerButtonsRoot/sortButtonsView/";
         const string EnemyButtons = "Bootstrap/enemyButtonsRoot/sortButtonsView/";
         const string Data = "\"data\":{\"tick\":12,\"hop\":11,\"interval\":10,\"cd\":{\"repair\":0,\"VOLLEY_SHOT\":0}}";
-        const string Depart = "{" + Data + ",\"responses\":[{\"type\":\"DEPART\",\"zone\":\"expl\",\"ray\":{\"title\":\"Aqua Ray\",\"prev\":0,\"next\":2000,\"dir\":1}}]}";
+        internal const string Depart = "{" + Data + ",\"responses\":[{\"type\":\"DEPART\",\"zone\":\"expl\",\"ray\":{\"title\":\"Aqua Ray\",\"prev\":0,\"next\":2000,\"dir\":1}}]}";
         const string Encounter = "{" + Data + ",\"responses\":[{\"type\":\"ENCOUNTER\",\"zone\":\"batl\",\"b_type\":\"pve\",\"side\":0,\"flee_chance\":45,"
             + "\"enemy\":{\"name\":\"basilisk00\",\"title\":\"Basilisk\",\"hp\":\"120\",\"max_hp\":\"120\",\"def\":\"30\",\"max_def\":\"30\",\"atk\":12,\"acc\":10,\"man\":8,\"spd\":9}}]}";
 

@@ -266,6 +266,8 @@ namespace Core.Controllers
                 }
             }
 
+            _playerProfileView.NFTPanelView.NFTStatsPanel.EquipButton.SwitchInteraction(active);
+            _playerProfileView.NFTPanelView.EquipBestNFT.SwitchInteraction(active);
             _playerProfileView.NFTPanelView.BlockNFTTextObject.SetActive(!active);
         }
 
