@@ -83,6 +83,10 @@ namespace Tests
             Assert.Equal("15/20", Text("ui/HUD/resourcesText"));
             Assert.Contains("5000", Text("ui/HUD/playerHopText"));
             Assert.True(Active("background/" + (DateTime.UtcNow.Hour < 12 ? "MIST_ORANGE" : "MIST_GREEN")));
+
+            // Power counts the stats this update leaves out with their last sent values.
+            Send(game, Batch(Stats("\"max_hp\":120")), () => Text("ui/HUD/tickText") == "tick : 13");
+            Assert.Equal("PWR: 99", Text("ui/HUD/powerText"));
         }
 
         [Fact]
@@ -175,6 +179,9 @@ namespace Tests
             game.Do("click " + SortButtons + "REPAIR");
             Assert.True(Active(SortButtons + "REPAIR/confirmPanel"));
             Assert.Contains("10 doubloons", Text(SortButtons + "REPAIR/confirmPanel/aditionalText"));
+            // Resources that now cover the cost are offered even when gold is short.
+            Send(game, Batch(Stats("\"def\":20,\"res\":20,\"gold\":5")), () => Text("ui/HUD/resourcesText") == "20/20");
+            Assert.Contains("2 resources", Text(SortButtons + "REPAIR/confirmPanel/aditionalText"));
             Assert.Single(game.Server.Received, "REPAIR");
             game.Do("click " + SortButtons + "REPAIR/confirmPanel/confirmButton");
             Assert.True(game.WaitFor(() => game.Server.Received.Count(c => c == "REPAIR") == 2));

@@ -10,6 +10,7 @@ namespace Core
         private PlayerStatsPanelView _playerProfileView;
         private readonly ILoadGameData _loadGameData;
         private CaptainModel _captainModel;
+        private readonly int[] _lastSentStats = new int[6];
 
         public PlayerProfileStatsChanger(PlayerStatsPanelView playerProfileView, ILoadGameData loadGameData = null)
         {
@@ -63,14 +64,14 @@ namespace Core
                 if (playerStatsModel.max_hp != -1)
                 {
                     // Power uses maximum attack plus captain bonuses, with captain values
-                    // truncated to int.
+                    // truncated to int. A stat left at -1 counts with its last sent value.
                     int power = (int)PowerCalculator.GetPower(
-                        playerStatsModel.max_hp,
-                        playerStatsModel.max_def,
-                        playerStatsModel.max_atk + (int)_captainModel.atk,
-                        playerStatsModel.acc + (int)_captainModel.acc,
-                        playerStatsModel.man + (int)_captainModel.man,
-                        playerStatsModel.spd);
+                        LastSent(0, playerStatsModel.max_hp),
+                        LastSent(1, playerStatsModel.max_def),
+                        LastSent(2, playerStatsModel.max_atk) + (int)_captainModel.atk,
+                        LastSent(3, playerStatsModel.acc) + (int)_captainModel.acc,
+                        LastSent(4, playerStatsModel.man) + (int)_captainModel.man,
+                        LastSent(5, playerStatsModel.spd));
                     _playerProfileView.PowerStat.TotalStat.text = power.ToString("0");
                     // Needs the loader passed in; the default null would throw here.
                     _loadGameData.SetPlayerPower(power);
@@ -92,6 +93,8 @@ namespace Core
                 statView.TotalStat.text = (playerStat + capStat).ToString("0");
             }
         }
+        private int LastSent(int index, int stat) => stat != -1 ? _lastSentStats[index] = stat : _lastSentStats[index];
+
         private void TryChangePlayerStat(int stat, PlayerStatView statView)
         {
             if (stat != -1)

@@ -21,9 +21,8 @@ namespace Core
                $"<b>{GameData.RepairCost.res} resources</b>" :
                $"<b><color=#EBAB55>{GameData.RepairCost.gold} {GameConstants.DOUBLOONS}</color></b>")
                + ". Confirm purchase?";
-            // Runs after the first text and replaces it whenever gold falls short, even when the
-            // ship needs no repair.
-            Label.text = GameData.RepairCost.gold > GameData.Piastrs ?
+            // Runs after the first text and replaces the gold offer when gold falls short.
+            Label.text = GameData.RepairCost.gold > GameData.Piastrs && !canBuy && GameData.PlayerMaxDef != GameData.PlayerDef ?
                 $"A repair would cost <b><color=#EBAB55>{GameData.RepairCost.gold} {GameConstants.DOUBLOONS}</color></b>. Not enough doubloons and resources!" :
                 Label.text;
         }

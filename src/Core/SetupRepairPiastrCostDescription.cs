@@ -16,9 +16,8 @@ namespace Core
             Label.text = GameData.PlayerMaxDef == GameData.PlayerDef && GameData.PlayerMaxHP == GameData.PlayerHP ? 
                 "The ship does not need repair!" :
                $"A full repair will cost <b><color=#EBAB55>{GameData.RepairCost.gold} {GameConstants.DOUBLOONS}</color></b>. Confirm purchase?";
-            // Replaces the earlier text whenever gold falls short, including the no-repair
-            // message.
-            Label.text = GameData.RepairCost.gold > GameData.Piastrs ?
+            // Replaces the repair offer whenever gold falls short; the no-repair message stays.
+            Label.text = GameData.RepairCost.gold > GameData.Piastrs && (GameData.PlayerMaxDef != GameData.PlayerDef || GameData.PlayerMaxHP != GameData.PlayerHP) ?
                $"A full repair would cost <b><color=#EBAB55>{GameData.RepairCost.gold} {GameConstants.DOUBLOONS}</color></b>. Not enough doubloons!" :
                 Label.text;
         }
