@@ -17,13 +17,14 @@ namespace Core
         /// its description.
         /// </summary>
         public static Action<ISetButtonDescription> OnRecieveInfo;
+        private Action _onMessageReceive;
         void Awake()
         {
             _buttonDescription = GetComponent<ISetButtonDescription>();
             _buttonDescription.Label = aditionalText;
-            // Subscribes a lambda that is never removed, so a destroyed instance stays referenced
-            // by JSMessageReceiver.
-            JSMessageReceiver.OnMessageReceive += () =>
+            // Subscribes a lambda that OnDestroy removes, so a destroyed instance is not left
+            // referenced by JSMessageReceiver.
+            JSMessageReceiver.OnMessageReceive += _onMessageReceive = () =>
             {
                 OnRecieveInfo?.Invoke(_buttonDescription);
             };
@@ -32,6 +33,11 @@ namespace Core
         void OnEnable()
         {
             OnRecieveInfo?.Invoke(_buttonDescription);
+        }
+
+        void OnDestroy()
+        {
+            JSMessageReceiver.OnMessageReceive -= _onMessageReceive;
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ namespace Core
         [SerializeField] private TMP_Text aditionalText;
         public static Action<ISetButtonDescription> OnRecieveInfo;
         public ISetButtonDescription _buttonDescription;
+        private Action _onMessageReceive;
 
         private void Awake()
         {
@@ -21,9 +22,8 @@ namespace Core
             _buttonDescription.Label = aditionalText;
             OnRecieveInfo?.Invoke(_buttonDescription);
             
-            // The handler is added to a static event and never removed, so it stays after this
-            // object is destroyed.
-            JSMessageReceiver.OnMessageReceive += () =>
+            // The handler is added to a static event and removed in OnDestroy.
+            JSMessageReceiver.OnMessageReceive += _onMessageReceive = () =>
             {
                 // activeSelf checks only this object's own flag, not whether its parents are
                 // active.
@@ -40,6 +40,11 @@ namespace Core
         private void OnEnable()
         {
             OnRecieveInfo?.Invoke(_buttonDescription);
+        }
+
+        private void OnDestroy()
+        {
+            JSMessageReceiver.OnMessageReceive -= _onMessageReceive;
         }
     }
 }

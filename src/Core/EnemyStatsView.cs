@@ -1,3 +1,4 @@
+using System;
 using TMPro;
 using UnityEngine;
 
@@ -26,11 +27,18 @@ namespace Core
         public TMP_Text MobilityText => mobilityText;
         public TMP_Text AccuracyText => accuracyText;
 
+        private Action<bool> _onClosePanelClick;
+
         private void Start()
         {
-            // The lambda cannot be removed later, so this view keeps following the signal: it
-            // hides on false and shows on true.
-            PanelsCloser.OnClosePanelClick += (open) => gameObject.SetActive(open);
+            // The view follows the signal until it is destroyed: it hides on false and shows on
+            // true.
+            PanelsCloser.OnClosePanelClick += _onClosePanelClick = (open) => gameObject.SetActive(open);
+        }
+
+        private void OnDestroy()
+        {
+            PanelsCloser.OnClosePanelClick -= _onClosePanelClick;
         }
     }
 }

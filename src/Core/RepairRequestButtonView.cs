@@ -12,6 +12,7 @@ namespace Core
 		[SerializeField] private bool _fullRepair;
 
 		private IProvideGameData _provideGameData;
+		private System.Action<bool> _onClosePanelClick;
 
 		/// <summary>
 		/// Unlike the other request buttons this overload does not call base.SetButton; it resets
@@ -27,9 +28,9 @@ namespace Core
 			_aRequestButton.AButtonView = this;
 			_aRequestButton.ResetButton(null);
 
-			// Subscribes on every call and never unsubscribes, so calling SetButton again adds
-			// another handler.
-			PanelsCloser.OnClosePanelClick += show =>
+			// A repeated call replaces its earlier handler, and OnDestroy removes it.
+			PanelsCloser.OnClosePanelClick -= _onClosePanelClick;
+			PanelsCloser.OnClosePanelClick += _onClosePanelClick = show =>
 			{
 				if (confirmPanel != null)
 					confirmPanel.SetActive(show);
@@ -63,6 +64,11 @@ namespace Core
 		{
 			_aRequestButton.ButtonPressed = true;
 			base.RemoveRequest();
+		}
+
+		private void OnDestroy()
+		{
+			PanelsCloser.OnClosePanelClick -= _onClosePanelClick;
 		}
 	}
 }
