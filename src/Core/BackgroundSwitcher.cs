@@ -35,11 +35,11 @@ namespace Core
             // that case overwrites it.
             BackgroundVariants currentVariant = BackgroundVariants.AUQA_VIOLET;
             
-            // The first active asset is taken as the current one. If the target is already active
-            // and comes first in the dictionary, it fades against itself.
+            // The first active asset other than the target is taken as the current one, so a target
+            // that is already active stays shown.
             foreach (KeyValuePair<Enum, GameObject> item in assets)
             {
-                if (item.Value.activeSelf)
+                if (item.Value.activeSelf && item.Value != newBackGround)
                 {
                     currentBackGround = item.Value;
                     currentVariant = (BackgroundVariants) item.Key;

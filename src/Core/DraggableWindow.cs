@@ -25,16 +25,17 @@ namespace Core
             var rectPosition = _rectTransform.anchoredPosition;
             var x = rectPosition.x;
             var y = rectPosition.y;
-            x = Mathf.Clamp(x, 0 + _rectTransform.sizeDelta.x / 2, 0 - _rectTransform.sizeDelta.x / 2);
-            y = Mathf.Clamp(y, 0 + _rectTransform.sizeDelta.y / 2, 0 - _rectTransform.sizeDelta.y / 2);
+            x = Mathf.Clamp(x, 0 - _rectTransform.sizeDelta.x / 2, 0 + _rectTransform.sizeDelta.x / 2);
+            y = Mathf.Clamp(y, 0 - _rectTransform.sizeDelta.y / 2, 0 + _rectTransform.sizeDelta.y / 2);
             rectPosition = new Vector2(x, y);
             _rectTransform.anchoredPosition = rectPosition;
         }
 
         public void OnBeginDrag(PointerEventData eventData)
         {
-            // The cursor stays locked for the length of the drag and is released in OnEndDrag.
-            Cursor.lockState = CursorLockMode.Locked;
+            // The cursor stays confined to the window for the length of the drag and is released in
+            // OnEndDrag; a confined cursor still moves, so the drag keeps its pointer delta.
+            Cursor.lockState = CursorLockMode.Confined;
         }
 
         public void OnEndDrag(PointerEventData eventData)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Models;
 
 namespace Core
@@ -38,17 +39,17 @@ namespace Core
             _enemyView = _provideEnemyHUDResources.GetEnemyViewStats();
             if (enemyModel.max_hp != null)
             {
-                _maxHp = float.Parse(enemyModel.max_hp);
+                _maxHp = float.Parse(enemyModel.max_hp, CultureInfo.InvariantCulture);
             }
             if (enemyModel.max_def != null)
             {
-                _maxDef = float.Parse(enemyModel.max_def);
+                _maxDef = float.Parse(enemyModel.max_def, CultureInfo.InvariantCulture);
             }
 
-            _enemyView.HpText.text = GetValueText(HP_TEXT, float.Parse(enemyModel.hp), _maxHp);
+            _enemyView.HpText.text = GetValueText(HP_TEXT, float.Parse(enemyModel.hp, CultureInfo.InvariantCulture), _maxHp);
             if (enemyModel.def != null)
             {
-                _enemyView.DefText.text = GetValueText(DEF_TEXT, float.Parse(enemyModel.def), _maxDef);
+                _enemyView.DefText.text = GetValueText(DEF_TEXT, float.Parse(enemyModel.def, CultureInfo.InvariantCulture), _maxDef);
             }
         }
         private string GetValueText(string valueName, float minValue, float maxValue)

@@ -68,13 +68,21 @@ namespace Core
 
 
             // Opening the inventory from the button forces the player selected and shows the
-            // player's half of the inventory.
+            // player's half of the inventory; the enemy's button does the same for the enemy.
             _playerInventoryButton.OnButtonPressed += () => 
             {
                 _clickablePlayer.Pressed = true;
                 _clickableEnemy.Pressed = false;
 
                 SwitchInventory(true);
+            };
+
+            _enemyInventoryButton.OnButtonPressed += () => 
+            {
+                _clickablePlayer.Pressed = false;
+                _clickableEnemy.Pressed = true;
+
+                SwitchInventory(false);
             };
 
             _enemyStatsButton.OnButtonPressed += () => 

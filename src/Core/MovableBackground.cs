@@ -31,10 +31,9 @@ namespace Core
         {
             for (int i = 0; i < _movableTransform.Length; i++)
             {
-                // The speed is reassigned inside the loop, so each strip draws from a range
-                // centred on the previous strip's speed. The value drifts further across strips.
-                speed = Random.Range(speed - speed / 2f, speed + speed / 2f);
-                _movableTransform[i].position -= new Vector3(Time.deltaTime * speed, 0, 0); 
+                // Each strip draws its own speed from a range centred on the requested one.
+                float stripSpeed = Random.Range(speed - speed / 2f, speed + speed / 2f);
+                _movableTransform[i].position -= new Vector3(Time.deltaTime * stripSpeed, 0, 0); 
             
                 if ( _movableTransform[i].localPosition.x < -_bound[i])
                 {

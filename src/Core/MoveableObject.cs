@@ -43,9 +43,9 @@ namespace Core
         
         public void Move(float speed)
         {
-            // 1.7777778 is 16/9, so the left edge is computed for a 16:9 screen. With orthographic
+            // The left edge follows the screen's aspect ratio. On a 16:9 screen with orthographic
             // size 5 and a sprite 4 wide, the bound is -8.89 - 2, which is -10.89.
-            float bound = -1.7777778f * Camera.main.orthographicSize - _renderer.sprite.bounds.size.x / 2f;
+            float bound = -(float)Screen.width / Screen.height * Camera.main.orthographicSize - _renderer.sprite.bounds.size.x / 2f;
             
             _movableTransform.position -= new Vector3(Time.deltaTime * speed, 0, 0);
 

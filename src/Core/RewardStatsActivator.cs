@@ -41,10 +41,10 @@ namespace Core
                 }
                 else
                 {
-                    // Starts at the earlier first key and ends at the earlier last key, so days
-                    // after either series ends are not listed.
+                    // Starts at the earlier first key and ends at the later last key, so every
+                    // day of either series is listed.
                     startDate = (goldModel.stat.ElementAt(0).Key.Date >= trophuModel.stat.ElementAt(0).Key.Date) ? trophuModel.stat.ElementAt(0).Key : goldModel.stat.ElementAt(0).Key;
-                    endDate = (goldModel.stat.ElementAt(goldModel.stat.Count - 1).Key.Date <= trophuModel.stat.ElementAt(trophuModel.stat.Count - 1).Key.Date) ? goldModel.stat.ElementAt(goldModel.stat.Count - 1).Key : trophuModel.stat.ElementAt(trophuModel.stat.Count - 1).Key;
+                    endDate = (goldModel.stat.ElementAt(goldModel.stat.Count - 1).Key.Date >= trophuModel.stat.ElementAt(trophuModel.stat.Count - 1).Key.Date) ? goldModel.stat.ElementAt(goldModel.stat.Count - 1).Key : trophuModel.stat.ElementAt(trophuModel.stat.Count - 1).Key;
                 }
                 int endYear = endDate.Year;
                 int endMonth = endDate.Month;
@@ -58,26 +58,26 @@ namespace Core
                     startDate = new DateTime(startDate.Year, startDate.Month, startDate.Day, startDate.Hour, startDate.Minute, startDate.Second);
                 }
                 // Days are matched by exact dictionary key, so keys must keep the same time of day
-                // as startDate for ContainsKey to hit.
-                for (; startDate <= endDate; startDate = startDate.AddDays(1))
+                // as endDate for ContainsKey to hit. endDate walks back from the newest day.
+                for (; endDate >= startDate; endDate = endDate.AddDays(-1))
                 {
                     int gold = 0;
                     int trophies = 0;
-                    if (goldModel.stat.ContainsKey(startDate))
+                    if (goldModel.stat.ContainsKey(endDate))
                     {
-                        gold = (int)goldModel.stat[startDate].daily;
+                        gold = (int)goldModel.stat[endDate].daily;
                     }
-                    if (trophuModel.stat.ContainsKey(startDate))
+                    if (trophuModel.stat.ContainsKey(endDate))
                     {
                         // Trophy change can be negative; the absolute value is shown.
-                        trophies = Mathf.Abs((int)trophuModel.stat[startDate].daily);
+                        trophies = Mathf.Abs((int)trophuModel.stat[endDate].daily);
                     }
-                    // Views fill from the last index down; once all are used, further days are
+                    // Views fill from the last index down; once all are used, older days are
                     // skipped.
-                    if ((trophuModel.stat.ContainsKey(startDate) || goldModel.stat.ContainsKey(startDate)) && startIndex >= 0)
+                    if ((trophuModel.stat.ContainsKey(endDate) || goldModel.stat.ContainsKey(endDate)) && startIndex >= 0)
                     {
                         rewardStatViews[startIndex].gameObject.SetActive(true);
-                        rewardStatViews[startIndex].DateText.text = startDate.ToShortDateString();
+                        rewardStatViews[startIndex].DateText.text = endDate.ToShortDateString();
                         rewardStatViews[startIndex].RewardText.text = $"Trophies: {trophies} \n<color=#EBAB55>{SetUpperCase(GameConstants.PIASTRS)}: {gold}</color>";
                         startIndex--;
                     }

@@ -24,8 +24,8 @@ namespace Core
                                        DateTime.UtcNow.Hour, DateTime.UtcNow.Minute, DateTime.UtcNow.Second);
             var difference = TargetTime - nowDate;
 
-            // Throws ArgumentOutOfRangeException if any part of the difference is negative, i.e.
-            // once TargetTime has passed.
+            // Once TargetTime has passed the difference counts as zero, as in the string overload.
+            if (difference < TimeSpan.Zero) difference = TimeSpan.Zero;
             return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                 difference.Hours, difference.Minutes, difference.Seconds);
         }
