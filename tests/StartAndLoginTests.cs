@@ -35,6 +35,19 @@ namespace Tests
         }
 
         [Fact]
+        public void AFirstStateReplyWithoutDataIsHandledInFull()
+        {
+            string state = File.ReadAllText(Path.Combine(GameServer.GameServerHost.DefaultRepliesDir(), "STATE.json"));
+            using var game = new GameSession(GameSession.QuietReplies("{" + state.Substring(state.IndexOf("\"responses\""))));
+
+            game.LogIn();
+
+            Transform console = EngineHost.Find("ui/CONSOLE_LOG").transform;
+            Assert.True(game.WaitFor(() => console.GetChild(0).GetComponent<TMPro.TMP_Text>()?.text?.EndsWith("] Welcome aboard, captain!") == true));
+            Assert.Equal("tick : 0", GameSession.Text("ui/HUD/tickText"));
+        }
+
+        [Fact]
         public void UnderLoadAQuickCatalogueReplyStillLetsTheLoginThrough()
         {
             SoundProvider.LoadSound(null); // as in a fresh Player: no SoundPlayer has run Start yet

@@ -30,8 +30,8 @@ namespace Core
         }
 
         /// <summary>
-        /// async void: an exception from LoadData is not seen here, and the loop just waits a frame
-        /// at a time until the task finishes, even if it failed.
+        /// Waits a frame at a time until LoadData finishes; if it failed, its exception is rethrown
+        /// here and the state machine does not move on.
         /// </summary>
         public async void StartGame()
         {
@@ -40,6 +40,7 @@ namespace Core
             {
                 await Task.Yield();
             }
+            await loadData;
 
             ChangeState();
         }

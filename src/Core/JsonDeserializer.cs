@@ -8,9 +8,8 @@ namespace Core {
         private IMainModel _jsonModel;
         public IMainModel GetJsonData => _jsonModel;
         /// <summary>
-        /// Deserializes straight into an interface type, which Newtonsoft needs type information to
-        /// instantiate.
+        /// Deserializes into RequestModel, the model that implements IMainModel.
         /// </summary>
-        public void DeserializeJson(string jsonText) => _jsonModel = JsonConvert.DeserializeObject<IMainModel>(jsonText);
+        public void DeserializeJson(string jsonText) => _jsonModel = JsonConvert.DeserializeObject<RequestModel>(jsonText);
     }
 }

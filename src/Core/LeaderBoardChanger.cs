@@ -43,14 +43,17 @@ namespace Core
         }
 
         /// <summary>
-        /// Deserializes the body without checking the request result; a failed request gives empty
-        /// or error text to the deserializer.
+        /// A failed request, or one for a tab no longer chosen, leaves the rows as they are.
         /// </summary>
         private IEnumerator GetRequest(string url)
         {
             using (UnityWebRequest webRequest = UnityWebRequest.Get(url))
             {
                 yield return webRequest.SendWebRequest();
+                if (!string.IsNullOrEmpty(webRequest.error) || url != _provideGameData.GetGameURL + _link + _provideGameData.GetPlayerId)
+                {
+                    yield break;
+                }
 
                 var resultText = webRequest.downloadHandler.text;
                 LeaderboardModel leaderboardStats = new LeaderboardModel();

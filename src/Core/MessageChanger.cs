@@ -59,7 +59,7 @@ namespace Core
                 string responceJson = "{";
                 foreach(var elem in responce)
                 {
-                    string[] data = elem.Split('=');
+                    string[] data = elem.Split('=', 2);
                     if (data.Length > 1)
                     {
                         if (data[0] == "t")
@@ -72,9 +72,7 @@ namespace Core
                         else if (data[0] == "m")
                         {
                             responceJson += "\"msg\":";
-                            // No trailing comma is added here, so m must be the last pair or the
-                            // JSON breaks.
-                            responceJson += "\"" + data[1] + "\"";
+                            responceJson += "\"" + data[1] + "\",";
                         }
                         else if(data[0].Contains("json")) 
                         {
@@ -89,18 +87,18 @@ namespace Core
                         }
                     }
                 }
-                responceJson += "}";
+                // Every pair ends with a comma; the last one is dropped before the brace.
+                responceJson = responceJson.TrimEnd(',') + "}";
 
-                // Empty responses are skipped. When the last one is empty, the comma already added
-                // after the previous one is left behind.
+                // Empty responses are skipped; a comma goes before every response but the first.
                 if (responceJson == "{}") { responcesMsg = responcesMsg ?? ""; }
                 else
                 {
-                    responcesMsg += responceJson;
-                    if (j < answers.Count - 1)
+                    if (responcesMsg != "")
                     {
                         responcesMsg += ",";
                     }
+                    responcesMsg += responceJson;
                 }
             }
 

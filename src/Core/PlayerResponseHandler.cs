@@ -27,7 +27,7 @@ namespace Core
         private ButtonChangeShipController _buttonChangeShipController;
         private IChangeProfile _changeProfile;
         private PlayerResourcesAnimator _resourcesAnimator;
-        private RequestDataModel _requestDataModel;
+        private RequestDataModel _requestDataModel = new RequestDataModel();
         private bool _wasRestart;
         private GraphicDataLoader _graphicDataLoader;
         private string _locationName;
@@ -44,7 +44,7 @@ namespace Core
             _provideGameData = new GameDataProvider(_resourcesStorageProvider.GetResourcesStorage.GameData);
             _changePlayerHud = new PlayerHudTextChanger(_povideHudResources, _provideGameData);
             _changePlayerStats = new PlayerStatsChanger(_resourcesStorageProvider.GetResourcesStorage.GameData);
-            _changeProfile = new PlayerProfileStatsChanger(
+            _changeProfile = new PlayerProfileStatsChanger(_playerStatsPanelView =
                 new AssetProvider()
                     .GetAssetPrefab<UIWindowPanelVariants>(UIWindowPanelVariants.PLAYER_PROFILE,
                         _resourcesStorageProvider).GetComponent<PlayerProfileView>().StatsPanel,
@@ -196,8 +196,8 @@ namespace Core
                     }
                 }
 
-                // Uses the last stored request data, so it throws if no batch with data has been
-                // received yet.
+                // Uses the last stored request data; before any batch with data it holds the
+                // defaults (tick 0, hop -1).
                 _povideHudResources.GetPlayerViewStats().TickText.text = $"tick : {_requestDataModel.tick}";
 
                 // A hop of -1 leaves the hop view unchanged.

@@ -64,8 +64,8 @@ namespace Core
                             SetDock(responseModel);
                         }
                         // On the first reply this passes start=true, so the chosen background is
-                        // applied even when it is already active.
-                        SwitchBackground(requestModel.data, _gameStart);
+                        // applied even when it is already active. A reply without data has no hop.
+                        SwitchBackground(requestModel.data ?? new RequestDataModel(), _gameStart);
                     }
 
                     // A reply carrying an enemy also refreshes the turn display, HUD and stat

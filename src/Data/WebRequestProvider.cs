@@ -7,7 +7,7 @@ namespace Data
     {
         public async Task<string> GetResult(string url)
         {
-            UnityWebRequest request = UnityWebRequest.Get(url);
+            using UnityWebRequest request = UnityWebRequest.Get(url);
 
             var asyncOp = request.SendWebRequest();
             // Yields a frame at a time until the GET finishes, then returns the body text as it

@@ -40,7 +40,7 @@ namespace Data
                 yield return null;
             }
 
-            WWW www = new WWW(baseUrl + url);
+            using WWW www = new WWW(baseUrl + url);
             yield return www;
             // On error, onDownloadEnd is not called.
             if (!string.IsNullOrEmpty(www.error))
@@ -52,10 +52,10 @@ namespace Data
             try
             {
                 Texture2D txtr=null;
-                // Cached by id at persistentDataPath + "_nft" + id. Once that file exists, the
+                // Cached by id in persistentDataPath as "_nft" + id. Once that file exists, the
                 // stored PNG is used instead of the download, and the filter and wrap settings are
                 // not applied to it.
-                if (!File.Exists(Application.persistentDataPath + "_nft" + id))
+                if (!File.Exists(Path.Combine(Application.persistentDataPath, "_nft" + id)))
                 {
                     txtr = www.texture;
                     if (pointerMode)
@@ -64,12 +64,12 @@ namespace Data
                     }
                     txtr.wrapMode = TextureWrapMode.Clamp;
                     byte[] byteArray = txtr.EncodeToPNG();
-                    File.WriteAllBytes(Application.persistentDataPath + "_nft" + id, byteArray);
+                    File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "_nft" + id), byteArray);
 
                 }
                 else
                 {
-                    byte[] Loadbytes = File.ReadAllBytes(Application.persistentDataPath + "_nft" + id);
+                    byte[] Loadbytes = File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "_nft" + id));
                     // LoadImage resizes this 1x1 texture to the PNG's size.
                     txtr = new Texture2D(1, 1);
                     txtr.LoadImage(Loadbytes);

@@ -13,7 +13,7 @@ namespace Models
         private int _hop = -1;
         private int _interval = -1;
 
-        public CoolDownModel cd { get; set; }
+        public CoolDownModel cd { get => _cd; set => _cd = value; }
         public int interval { get => _interval; set => _interval = value; }
         public int hop { get => _hop; set => _hop = value; }
         public int tick { get; set; }
