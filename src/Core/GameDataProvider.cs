@@ -9,10 +9,10 @@ namespace Core {
         private GameData _gameData;
         public GameDataProvider(GameData gameData) {
             _gameData = gameData;
-            // Static event subscriptions are never removed, so this provider stays referenced
-            // after use.
-            ButtonVariableInfoView.OnRecieveInfo += SetUpDescription;
-            ConfirmView.OnRecieveInfo += SetUpDescription;
+            // The newest provider replaces the earlier one on the static events; all wrap the same
+            // GameData, so each info request is handled once and old providers are not kept.
+            ButtonVariableInfoView.OnRecieveInfo = SetUpDescription;
+            ConfirmView.OnRecieveInfo = SetUpDescription;
         }
         public BackgroundVariants GetBackgroundVariant => _gameData.BackgroundVariant;
         public string GetPlayerMode => _gameData.Mode;

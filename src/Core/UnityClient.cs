@@ -96,24 +96,26 @@ namespace Core
         }
 
         /// <summary>
-        /// Reads from _socket, which is never assigned here. The whole 16 KB buffer is decoded, so
-        /// any unused tail comes out as NUL characters.
+        /// Reads from _socket, which is never assigned here. A pending receive is awaited until it
+        /// completes, and only the bytes received are decoded.
         /// </summary>
         public static async Task<string> ReceiveMessage()
         {
             int bufferSize = 16384;
             byte[] memory = new byte[bufferSize];
 
-            SocketAsyncEventArgs args = new SocketAsyncEventArgs();
+            using SocketAsyncEventArgs args = new SocketAsyncEventArgs();
+            var received = new TaskCompletionSource<bool>();
+            args.Completed += (sender, e) => received.SetResult(true);
             args.SetBuffer(memory, 0, memory.Length);
             bool completed = _socket.ReceiveAsync(args);
 
             if (completed)
             {
                 Debug.Log("Wait");
-                await Task.Delay(100);
+                await received.Task;
             }
-            return Encoding.UTF8.GetString(memory);;
+            return Encoding.UTF8.GetString(memory, 0, args.BytesTransferred);
         }
     }
 }
