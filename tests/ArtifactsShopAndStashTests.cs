@@ -15,9 +15,9 @@ namespace Tests
         const string Info = Shop + "/shopArtifactInfoView";
         const string Stash = "ui/STASH";
 
-        static GameSession InDock()
+        static GameSession InDock(string replies = null)
         {
-            var game = new GameSession();
+            var game = new GameSession(replies);
             game.LogIn();
             Assert.True(game.WaitFor(() => GameSession.Text(Stash + "/titleText").EndsWith("Tortuga")));
             return game;
@@ -166,6 +166,13 @@ namespace Tests
             game.Do("click " + Shop + "/swipeLeftButton/_button");
             Assert.Equal("Page 1 / 2", GameSession.Text(Shop + "/pagesText"));
             Assert.Equal("10", GameSession.Text(Item0 + "/costText"));
+            // A shorter list while page 2 shows leaves only page 1 on screen.
+            game.Do("click " + Shop + "/swipeRightButton/_button");
+            game.Server.Send(update.Replace(items, "{\"id\":1,\"cost\":5}"));
+            Assert.True(game.WaitFor(() => GameSession.Text(Shop + "/pagesText") == "Page 1 / 1"));
+            Transform shop = EngineHost.Find(Shop).transform;
+            Assert.Single(Enumerable.Range(0, shop.childCount).Select(shop.GetChild), p => p.gameObject.name == "profilePageViewPrefab" && p.gameObject.activeSelf);
+            Assert.Equal("5", GameSession.Text(Item0 + "/costText"));
         }
 
         [Fact]
@@ -185,12 +192,21 @@ namespace Tests
             Assert.False(GameSession.Active(Stash + "/playerInventory/profilePageViewPrefab/inventorySlotViews0/_amountView/_amountObject"));
             game.Do("click " + Stash + "/panelCloseButton");
             Assert.True(game.Received("STASH AF 2 1 "));
+
+            // An artifact the catalogue lacks moves too.
+            Assert.True(game.WaitFor(() => GameSession.Text(Stash + "/stashInventory/amountText") == "Maximum slots amount: 1/6"));
+            game.Server.Send("{\"responses\":[{\"type\":\"STASH_UPDATE\",\"stash\":{\"af_slots\":\"6\",\"artifacts\":{\"free\":[{\"id\":9,\"pos\":0,\"count\":2}],\"block\":[]}},"
+                + "\"af\":{\"af_slots\":5,\"artifacts\":{\"free\":[{\"id\":1,\"pos\":0,\"count\":2}],\"block\":[]}}}]}");
+            Assert.True(game.WaitFor(() => GameSession.Text(Stash + "/stashInventory/profilePageViewPrefab/inventorySlotViews0/_amountView/_amountText") == "2"));
+            game.Do("click dockButtons/STASH");
+            game.Do("click " + Stash + "/stashInventory/profilePageViewPrefab/inventorySlotViews0/activationButton/_button");
+            Assert.Equal("Maximum slots amount: 2/5", GameSession.Text(Stash + "/playerInventory/amountText"));
         }
 
         [Fact]
         public void StashCountsBlockedArtifactsAfterAMove()
         {
-            using var game = InDock();
+            using var game = InDock(GameSession.QuietReplies());
             game.Server.Send("{\"responses\":[{\"type\":\"AF_UPDATE\",\"af\":{\"af_slots\":5,\"artifacts\":{\"free\":[{\"id\":1,\"pos\":0,\"count\":1}],\"block\":[{\"id\":3,\"pos\":1,\"count\":1}]}}}]}");
             Assert.True(game.WaitFor(() => GameSession.Text(Stash + "/playerInventory/amountText") == "Maximum slots amount: 2/5"));
             game.Do("click dockButtons/STASH");
@@ -199,6 +215,18 @@ namespace Tests
 
             Assert.Equal("Maximum slots amount: 3/5", GameSession.Text(Stash + "/playerInventory/amountText"));
             Assert.Equal("Maximum slots amount: 0/6", GameSession.Text(Stash + "/stashInventory/amountText"));
+
+            // A stash over its slots keeps what a full bag (blocked items included) cannot take, and a full bag takes no move.
+            game.Server.Send("{\"responses\":[{\"type\":\"STASH_UPDATE\",\"stash\":{\"af_slots\":\"1\",\"artifacts\":{\"free\":[{\"id\":2,\"pos\":0,\"count\":1},{\"id\":4,\"pos\":1,\"count\":1}],\"block\":[]}},"
+                + "\"af\":{\"af_slots\":2,\"artifacts\":{\"free\":[{\"id\":1,\"pos\":0,\"count\":1}],\"block\":[{\"id\":3,\"pos\":1,\"count\":1}]}}}]}");
+            Assert.True(game.WaitFor(() => GameSession.Text(Stash + "/stashInventory/amountText") == "Maximum slots amount: 2/1"));
+            game.Do("click " + Stash + "/stashInventory/profilePageViewPrefab/inventorySlotViews0/activationButton/_button");
+            Assert.Equal("Maximum slots amount: 2/2", GameSession.Text(Stash + "/playerInventory/amountText"));
+            // A slot count that does not parse trims nothing.
+            game.Server.Send("{\"responses\":[{\"type\":\"STASH_UPDATE\",\"stash\":{\"af_slots\":\"\",\"artifacts\":{\"free\":[{\"id\":2,\"pos\":0,\"count\":1}],\"block\":[]}},"
+                + "\"af\":{\"af_slots\":5,\"artifacts\":{\"free\":[],\"block\":[]}}}]}");
+            Assert.True(game.WaitFor(() => GameSession.Text(Stash + "/playerInventory/amountText") == "Maximum slots amount: 0/5"));
+            Assert.Equal("Maximum slots amount: 1/0", GameSession.Text(Stash + "/stashInventory/amountText"));
         }
 
         [Fact]

@@ -103,6 +103,7 @@ namespace Tests
             Assert.False(GameSession.Active(rewards + "/_rewardSlotPrefab"));
             game.Do("click " + Bank + "/_allRewardsView/_applyButton");
             Assert.NotEqual("1", GameSession.Text(Bank + "/_combineApplyView/_piastrsAmount"));
+            Assert.Equal("0 %", GameSession.Text(Bank + "/_combineApplyView/_taxAmount"));
             game.Do("click " + Bank + "/_combineApplyView/_combineButton");
             game.Do("wait 0.5");
             Assert.Single(game.Server.Received, c => c.StartsWith("CREATE_BANK_DEPOSIT"));

@@ -77,10 +77,10 @@ namespace Core
                 ? _nftCardModel.on != NFTConstants.ACTIVE_STASH && _nftCardModel.on != NFTConstants.ACTIVE_BANK
                 : (_nftCardModel.on != NFTConstants.ACTIVE_SHIP && _nftCardModel.on == NFTConstants.ACTIVE_STASH
                 ? _stashId == _nftCardModel.id.ToString() : true);
-            // Viewing a stash sets the text to "in another stash". Otherwise the earlier text is
-            // kept, unless the ship view below replaces it.
+            // Viewing a stash sets the text to "in another stash". Any other view names the stash
+            // or the bank that holds the card; otherwise the text is hidden below.
             nftPlaceText.text = _nftPlace == NFTConstants.ACTIVE_STASH ? "in another stash" : nftPlaceText.text;
-            if (_nftPlace == NFTConstants.ACTIVE_SHIP)
+            if (_nftPlace != NFTConstants.ACTIVE_STASH)
             {
                 if (_nftCardModel.on == NFTConstants.ACTIVE_STASH) nftPlaceText.text = "In stash";
                 else if (_nftCardModel.on == NFTConstants.ACTIVE_BANK) nftPlaceText.text = "In bank";

@@ -58,10 +58,10 @@ namespace Core
                             nFTPage.NFTCardViews[i]
                         );
 
-                        // This adds a handler and never removes the old one, so calling this again
-                        // for the same page stacks handlers.
+                        // This replaces the old handler, so calling this again for the same page
+                        // leaves one handler, for the card the view shows now.
                         NFTCardView cardView = nFTPage.NFTCardViews[i];
-                        cardView.FrameButton.OnButtonPressed += () =>
+                        cardView.FrameButton.OnButtonPressed = () =>
                         {
                             panelViewChanger.SetPanelView(currentCardModel, _nFTSpritesResources);
                             // Equip here runs the card's own Equip, then shows the card's new state.

@@ -29,6 +29,13 @@ namespace Core
                 _shopPanelView.InventoryPageViews.Add(profilePageView.GetComponent<ShopArtifactsPage>());
             }
 
+            // Pages past the new count are hidden, so a page left visible there gives way to the
+            // first page.
+            for (int i = pagesAmount; i < _shopPanelView.InventoryPageViews.Count; i++)
+            {
+                _shopPanelView.InventoryPageViews[i].gameObject.SetActive(false);
+            }
+
             // Keeps the page that is already visible and updates its text and the switcher's page;
             // this assumes the list holds at least pagesAmount pages.
             for (int i = 0; i < pagesAmount; i++)

@@ -23,10 +23,10 @@ namespace Models
         public DateTime date { get=>_date; set=>_date=value; }
         public string img { get=>_img; set 
             {
-                // Listeners are called before _img is updated, so reading img inside them still
-                // gives the old value.
-                OnModelChange?.Invoke();
+                // Listeners are called after _img is updated, so reading img inside them gives the
+                // new value.
                 _img = value;
+                OnModelChange?.Invoke();
             }
         }
         public NFTStatsModel stats { get => _cardStats; set=>_cardStats=value; }

@@ -128,7 +128,8 @@ public class BankController
             // Each variant gets a slot per deposit in the list; slots whose deposit is of another
             // type are hidden, keeping index i lined up with deposit i.
             CreateDeposits(_depositViews[variants], deposit.Length);
-            _depositViews[variants].NoTransactions.SetActive(false);
+            // The no-transactions message shows when the variant has no deposit of its type.
+            _depositViews[variants].NoTransactions.SetActive(!Array.Exists(deposit, d => d.type == variants));
             for (int i = 0; i < deposit.Length; i++)
             {
                 if (deposit[i].type == variants)
@@ -195,16 +196,18 @@ public class BankController
     private void SetupDeposit(ABankSlotView slot, BankDepositModel model)
     {
         slot.gameObject.SetActive(true);
-        // Picked rewards are reset on every deposit setup and again by SetupRewardsSlots, so the
-        // deposit's transactions added here never stay as picks.
+        // The deposit's transactions are summed in a map of their own and the user's picks are put
+        // back after, so a deposit setup never changes the picks.
+        Dictionary<DepositVariants, BankDepositModel> picks = _depositData;
         _depositData = new Dictionary<DepositVariants, BankDepositModel>();
         for (int i = 0; i < model.transactions.Count; i++)
         {
             SwitchTransaction(false ,model.type, model.transactions[i]);
         }
         slot.DateText.text = model.date_created.ToShortDateString();
-        // The amount shown is the running total for this variant, not for this one deposit.
+        // The amount shown is this deposit's total.
         slot.PiastrsText.text = $"{GetDepositPiastrsAmount(model.type)}";
+        _depositData = picks;
         slot.TaxText.text = model.tax.ToString();
         slot.DaysText.text = model.remaining_days + " day";
     }
@@ -227,6 +230,7 @@ public class BankController
 
     private void SetupRewardsButton(DepositVariants variant, BankRewardModel[] models)
     {
+        _bankPanelView.AllRewardsView.PiastrsAmount.text = $"{GetDepositPiastrsAmount(variant)}";
         for (int i = 0; i < _bankPanelView.AllRewardsView.RewardSlots.Length; i++)
         {
             BankCombineSlot bankCombineSlot = _bankPanelView.AllRewardsView.RewardSlots[i];
@@ -239,6 +243,9 @@ public class BankController
                 return;
             }
             bankCombineSlot.gameObject.SetActive(true);
+            // The slot shows whether its reward is among this variant's picks.
+            bankCombineSlot.SlotSelected = _depositData.ContainsKey(variant) && _depositData[variant].transactions.Contains(model);
+            SetCombineButtonView(bankCombineSlot.SlotSelected, bankCombineSlot);
             // Clearing first keeps one handler per button when the variant changes.
             bankCombineSlot.AddButton.OnButtonPressed = null;
 
@@ -284,8 +291,8 @@ public class BankController
     {
         float piastrsAmount = 0f;
 
-        // Expects the variant to have an entry; a variant never picked or loaded throws here.
-        List<BankRewardModel> bankDepositModel = _depositData[variant].transactions;
+        // A variant with no picks yet has no entry and sums to 0.
+        List<BankRewardModel> bankDepositModel = _depositData.ContainsKey(variant) ? _depositData[variant].transactions : new List<BankRewardModel>();
 
         for (int i = 0; i < bankDepositModel.Count; i++)
         {
@@ -303,7 +310,7 @@ public class BankController
             int tax = 0;
             float piastrs = GetDepositPiastrsAmount(variants);
             int days = 0;
-            for (int i = 0; i < _depositData[variants].transactions.Count; i++)
+            for (int i = 0; _depositData.ContainsKey(variants) && i < _depositData[variants].transactions.Count; i++)
             {
                 // The combined deposit shows the largest tax and days among the picked rewards,
                 // e.g. taxes 5 and 8 with days 3 and 10 give 8 % and 10 days.
@@ -324,6 +331,9 @@ public class BankController
         _bankPanelView.CombineApplyView.CombineButton.OnButtonPressed = null;
         _bankPanelView.CombineApplyView.CombineButton.OnButtonPressed += () =>
         {
+            // With no reward picked for the variant there is no deposit to create.
+            if (!_depositData.ContainsKey(variants))
+                return;
             string transactions = "";
             for (int i = 0; i < _depositData[variants].transactions.Count; i++)
             {

@@ -32,25 +32,27 @@ namespace Core.Controllers
             SetArtifactsValues(stash.artifacts, _artefactsInfoStorage);
 
             int playerMaxSlots = player.af_slots;
-            // stash.af_slots is a string. If it cannot be parsed it becomes 0, and then the whole
-            // free stash goes through the overflow loop below.
-            int.TryParse(stash.af_slots, out int stashMaxSlots);
+            // stash.af_slots is a string. If it cannot be parsed it becomes 0, and the stash is not
+            // trimmed below.
+            bool stashSlotsParsed = int.TryParse(stash.af_slots, out int stashMaxSlots);
 
             _playerArtifacts = player;
             _stashArtifacts = stash;
             if (_stashArtifacts.artifacts.free != null)
             {
-                // When the stash holds more than its slots, the first items are removed. Each is
-                // moved to the bag only if the bag has a free slot; otherwise it is dropped. The
-                // result is then sent.
-                if (stashMaxSlots < _stashArtifacts.artifacts.free.Count)
+                // When the stash holds more than its slots, the first items are moved to the bag
+                // while the bag, blocked items included, has a free slot; what does not fit stays in
+                // the stash. The result is then sent.
+                if (stashSlotsParsed && stashMaxSlots < _stashArtifacts.artifacts.free.Count)
                 {
                     while (_stashArtifacts.artifacts.free.Count > stashMaxSlots)
                     {
-                        if (_playerArtifacts.artifacts.free.Count < playerMaxSlots)
+                        if (_playerArtifacts.artifacts.free.Count + _playerArtifacts.artifacts.block.Count < playerMaxSlots)
                         {
                             _playerArtifacts.artifacts.free.Add(_stashArtifacts.artifacts.free[0]);
                         }
+                        else
+                            break;
                         _stashArtifacts.artifacts.free.RemoveAt(0);
                     }
                     SendCommand();
@@ -130,8 +132,8 @@ namespace Core.Controllers
                     inventoryPageView.InventorySlotViews[j].ActivationButton.OnButtonPressed += () =>
                     {
                         // A move is allowed into a stack of the same id with room left, or else
-                        // into a free slot on the receiving side.
-                        if ((TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id) != null ? TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id).max_count > TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id).count : playerArtifacts.free.Count < playerSlots))
+                        // into a free slot on the receiving side, where blocked items take slots too.
+                        if ((TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id) != null ? TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id).max_count > TryGetArtifact(playerArtifacts.free, stashArtifacts.free[index].id).count : playerArtifacts.free.Count + playerArtifacts.block.Count < playerSlots))
                         {
                             MoveArtifact(playerArtifacts, stashArtifacts, index);
                             // Both grids are rebuilt from their free and blocked counts after each move.
@@ -314,8 +316,8 @@ namespace Core.Controllers
         }
 
         /// <summary>
-        /// Copies the artifact. max_count is looked up by id without a key check, unlike
-        /// SetArtifactsValues.
+        /// Copies the artifact with the max_count SetArtifactsValues gave it (1 for an id the info
+        /// storage lacks).
         /// </summary>
         private ArtifactModel CreateModel(ArtifactModel artifactModel, ArtifactsInfoStorage artifactsInfoStorage)
         {
@@ -333,7 +335,7 @@ namespace Core.Controllers
                 turns = artifactModel.turns,
                 type = artifactModel.type,
                 zones = artifactModel.zones,
-                max_count = artifactsInfoStorage.ArtefictsInfo[artifactModel.id].MaxCount
+                max_count = artifactModel.max_count
             };
         }
 
