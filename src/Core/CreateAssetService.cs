@@ -12,8 +12,8 @@ namespace Core {
             _resourcesStorageProvider = resourcesStorageProvider;
         }
         /// <summary>
-        /// Instantiates the prefab under root at siblingIndex and loads its data, but returns the
-        /// stored prefab, not the new instance; getterType is unused.
+        /// Instantiates the prefab under root at siblingIndex and stores the new instance in its
+        /// place, so the entry returned is that instance; getterType is unused.
         /// </summary>
         public GameObject Initialize<T>(T type, Transform root = null, int siblingIndex = 0, T getterType = default) where T : Enum {
             GameObject result = UnityEngine.Object.Instantiate(_assetProvider.GetAssetPrefab<T>(type, _resourcesStorageProvider), root);
