@@ -166,12 +166,12 @@ namespace Core
         {
             for (int i = 0; i < _markImages.Length; i++)
             {
-                _markImages[i].color = _colorConvertor.GetColorFromString("B87D2E20");
+                _markImages[i].color = _colorConvertor.GetColorFromString(ConstantsColor.INACTIVE_MARK_CODE);
             }
 
             // _modeNumbers maps the mode name to an index into _markImages, so the array needs at
             // least three entries or this throws.
-            _markImages[_modeNumbers[mode]].color = _colorConvertor.GetColorFromString("FB3625");
+            _markImages[_modeNumbers[mode]].color = _colorConvertor.GetColorFromString(ConstantsColor.ACTIVE_MARK_CODE);
         }
 
         private void SetInfoTexts(string mode)
