@@ -43,7 +43,7 @@ namespace Core
             InventoryPanelSetUpper panelSetUpper = new InventoryPanelSetUpper(inventoryView);
             // Ceiling division. For example, 10 artifacts at 4 per page gives 3 pages, and 8 gives
             // 2. A page size of 0 throws.
-            int pages = (artifactsAmount / (float)pageArtifactsAmount) == (int)(artifactsAmount / pageArtifactsAmount) ? (int)(artifactsAmount / pageArtifactsAmount) : (int)(artifactsAmount / pageArtifactsAmount) + 1;
+            int pages = (artifactsAmount / (float)pageArtifactsAmount) == artifactsAmount / pageArtifactsAmount ? artifactsAmount / pageArtifactsAmount : artifactsAmount / pageArtifactsAmount + 1;
             // An empty inventory still gets one page, so the page text and swipe buttons have a
             // valid page to work with.
             pages = pages == 0 ? 1 : pages;
