@@ -11,12 +11,12 @@ namespace Core
     {
         int _pagesAmount;
 
-        public ArtifactModel[] DictionaryToArray(List<ArtifactModel> _playerArtifacts)
+        public ArtifactModel[] DictionaryToArray(List<ArtifactModel> artifacts)
         {
-            ArtifactModel[] result = new ArtifactModel[_playerArtifacts.Count];
+            ArtifactModel[] result = new ArtifactModel[artifacts.Count];
             for (int i = 0; i < result.Length; i++)
             {
-                result[i] = _playerArtifacts[i];
+                result[i] = artifacts[i];
             }
             return result;
         }
