@@ -11,7 +11,7 @@ namespace Core
     {
         int _pagesAmount;
 
-        public ArtifactModel[] DictionaryToArray(List<ArtifactModel> artifacts)
+        public ArtifactModel[] ListToArray(List<ArtifactModel> artifacts)
         {
             ArtifactModel[] result = new ArtifactModel[artifacts.Count];
             for (int i = 0; i < result.Length; i++)
@@ -34,7 +34,7 @@ namespace Core
                 artifacts.block[i].Blocked = true;
                 result.Add(artifacts.block[i]);
             }
-            return DictionaryToArray(result);
+            return ListToArray(result);
         }
 
         public void SetUpArtifactsPanel(int artifactsAmount, InventoryView inventoryView, int af_slots, int pageArtifactsAmount)
