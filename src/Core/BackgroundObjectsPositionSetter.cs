@@ -18,7 +18,7 @@ namespace Core
         private CoroutineManager _coroutineRunner;
         private readonly BackgroundVariants _backgroundVariant;
         
-        private Dictionary<Data.BackgroundObjectsVariants, Coroutine> _backgroundObjects =
+        private Dictionary<Data.BackgroundObjectsVariants, Coroutine> _spawnCoroutines =
             new Dictionary<Data.BackgroundObjectsVariants, Coroutine>();
         
         private BackgroundObjectsVariants[] moveableEnums =
@@ -69,10 +69,10 @@ namespace Core
             {
                 // The ContainsKey checks limit the loop to variants that had settings when the
                 // mover was built.
-                if (_backgroundResources != null && !_backgroundObjects.ContainsKey(type) && _backgroundResources.MoveableObjects.ContainsKey(type))
+                if (_backgroundResources != null && !_spawnCoroutines.ContainsKey(type) && _backgroundResources.MoveableObjects.ContainsKey(type))
                 {
                     Coroutine coroutine = _coroutineRunner.StartCoroutine(ActivateObjects(type));
-                    _backgroundObjects.Add(type, coroutine);
+                    _spawnCoroutines.Add(type, coroutine);
                 }
             }
         }
@@ -81,10 +81,10 @@ namespace Core
             _spawn = false;
             foreach (var type in moveableEnums)
             {
-                if (_backgroundObjects.ContainsKey(type) && _backgroundResources.MoveableObjects.ContainsKey(type))
+                if (_spawnCoroutines.ContainsKey(type) && _backgroundResources.MoveableObjects.ContainsKey(type))
                 {
-                    _coroutineRunner.StopCoroutine(_backgroundObjects[type]);
-                    _backgroundObjects.Remove(type);
+                    _coroutineRunner.StopCoroutine(_spawnCoroutines[type]);
+                    _spawnCoroutines.Remove(type);
                 }
             }
         }
