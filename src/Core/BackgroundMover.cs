@@ -32,7 +32,7 @@ namespace Core
                 {Data.BackgroundObjectsVariants.BIG_MAIL_STONE, new List<MoveableObject>()},
             };
 
-        private MovableBackground backgroundMover;
+        private MovableBackground starsMover;
         
         public BackgroundMover(IResourcesStorageProvider resourcesStorageProvider, Data.BackgroundVariants backgroundVariant)
         {
@@ -57,7 +57,7 @@ namespace Core
             TryAddMoverTo(Data.BackgroundObjectsVariants.MAIL_STONE);
             TryAddMoverTo(Data.BackgroundObjectsVariants.BIG_MAIL_STONE);
 
-            backgroundMover = new MovableBackground(_backgroundResources.Stars);
+            starsMover = new MovableBackground(_backgroundResources.Stars);
         }
 
         private void TryAddMoverTo(Data.BackgroundObjectsVariants variant)
@@ -94,7 +94,7 @@ namespace Core
             MoveListObjects(Data.BackgroundObjectsVariants.MAIL_STONE);
             MoveListObjects(Data.BackgroundObjectsVariants.BIG_MAIL_STONE);
 
-            backgroundMover.Move(BackgroundSpeed);
+            starsMover.Move(BackgroundSpeed);
         }
 
         private void MoveListObjects(Data.BackgroundObjectsVariants variant)
