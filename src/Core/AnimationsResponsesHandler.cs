@@ -11,7 +11,7 @@ namespace Core {
         private IApperingEntityAnimator _enemyAppearAnimator;
         private StateAnimator _playerStateAnimator;
         private PlayerEffectsAnimator _playerEffectsAnimator;
-        private AppearingEntityAnimator _playerAppearingEntity;
+        private AppearingEntityAnimator _playerAppearAnimator;
         private EntityAnimator _entityAnimator = new EntityAnimator();
         private IStartTimer _startTimer;
         private string _zone;
@@ -36,7 +36,7 @@ namespace Core {
             _enemyAppearAnimator = new AppearingEntityAnimator(enemyAnimator);
             _playerStateAnimator = new StateAnimator(playerAnimator);
             _playerEffectsAnimator = new PlayerEffectsAnimator(playerAnimator);
-            _playerAppearingEntity = new AppearingEntityAnimator(playerAnimator);
+            _playerAppearAnimator = new AppearingEntityAnimator(playerAnimator);
             _startTimer = new Timer(coroutineManager);
         }
 
@@ -125,7 +125,7 @@ namespace Core {
                         }
 
                         if (responseModel.type == "DEPART") {
-                            _playerAppearingEntity.PlayDepartTrigger();
+                            _playerAppearAnimator.PlayDepartTrigger();
                         }
 
                         if (responseModel.type == "FIRE_ATTACK") {
