@@ -34,9 +34,9 @@ namespace Core
         public void SetUpCommandButtons(IProvideCommandButtonRealisation provideCommandButtonRealisation)
         {
            
-            foreach (var requestButton in _resourcesStorageProvider.GetResourcesStorage.AssetsResourceses[typeof(CommandButtonVariants)].Assets.Values)
+            foreach (var commandButton in _resourcesStorageProvider.GetResourcesStorage.AssetsResourceses[typeof(CommandButtonVariants)].Assets.Values)
             {
-                requestButton.GetComponent<CommandButton>().SetButton(provideCommandButtonRealisation);
+                commandButton.GetComponent<CommandButton>().SetButton(provideCommandButtonRealisation);
             }
         }
 
