@@ -63,11 +63,9 @@ namespace Core
                 // only fade.
                 _resourcesStorageProvider.GetResourcesStorage.BackgroundObjectsPositionSetters[currentVariant].StopCoroutines();
                 
-                Transform currentBackgroundObj = currentBackGround.transform;
-
                 // The old background is deactivated only after the fade coroutine ends, through
                 // the callback.
-                _coroutineRunner.StartCoroutine(HideObjects(currentBackgroundObj, newBackGround.transform, backgroundVariant, () =>
+                _coroutineRunner.StartCoroutine(HideObjects(currentBackGround.transform, newBackGround.transform, backgroundVariant, () =>
                 {
                     currentBackGround?.SetActive(false);
                 }));
