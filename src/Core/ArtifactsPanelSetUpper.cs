@@ -11,12 +11,12 @@ namespace Core
     {
         int _pagesAmount;
 
-        public ArtifactModel[] DictionaryToArray(List<ArtifactModel> _playerArtifacts)
+        public ArtifactModel[] ListToArray(List<ArtifactModel> artifacts)
         {
-            ArtifactModel[] result = new ArtifactModel[_playerArtifacts.Count];
+            ArtifactModel[] result = new ArtifactModel[artifacts.Count];
             for (int i = 0; i < result.Length; i++)
             {
-                result[i] = _playerArtifacts[i];
+                result[i] = artifacts[i];
             }
             return result;
         }
@@ -34,7 +34,7 @@ namespace Core
                 artifacts.block[i].Blocked = true;
                 result.Add(artifacts.block[i]);
             }
-            return DictionaryToArray(result);
+            return ListToArray(result);
         }
 
         public void SetUpArtifactsPanel(int artifactsAmount, InventoryView inventoryView, int af_slots, int pageArtifactsAmount)
@@ -43,7 +43,7 @@ namespace Core
             InventoryPanelSetUpper panelSetUpper = new InventoryPanelSetUpper(inventoryView);
             // Ceiling division. For example, 10 artifacts at 4 per page gives 3 pages, and 8 gives
             // 2. A page size of 0 throws.
-            int pages = (artifactsAmount / (float)pageArtifactsAmount) == (int)(artifactsAmount / pageArtifactsAmount) ? (int)(artifactsAmount / pageArtifactsAmount) : (int)(artifactsAmount / pageArtifactsAmount) + 1;
+            int pages = (artifactsAmount / (float)pageArtifactsAmount) == artifactsAmount / pageArtifactsAmount ? artifactsAmount / pageArtifactsAmount : artifactsAmount / pageArtifactsAmount + 1;
             // An empty inventory still gets one page, so the page text and swipe buttons have a
             // valid page to work with.
             pages = pages == 0 ? 1 : pages;
