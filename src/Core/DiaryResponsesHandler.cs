@@ -57,14 +57,14 @@ namespace Core
             AddByCategory(diaryModel.fin, MessageCategories.fin);
         }
 
-        private void AddByCategory(Dictionary<DateTime, string> pvp, MessageCategories pvpm)
+        private void AddByCategory(Dictionary<DateTime, string> messages, MessageCategories category)
         {
-            if (pvp != null)
+            if (messages != null)
             {
-                foreach (var item in pvp)
+                foreach (var item in messages)
                 {
                     MessageModel messageModel = new MessageModel();
-                    messageModel.cat = pvpm;
+                    messageModel.cat = category;
                     messageModel.date = item.Key;
                     messageModel.msg = item.Value;
 
