@@ -52,11 +52,11 @@ namespace Core
                 _enemyView.DefText.text = GetValueText(DEF_TEXT, float.Parse(enemyModel.def, CultureInfo.InvariantCulture), _maxDef);
             }
         }
-        private string GetValueText(string valueName, float minValue, float maxValue)
+        private string GetValueText(string valueName, float value, float maxValue)
         {
             // For example, hp 45 with a max of 60 gives "HP:  45 (75 %)", with two spaces because
             // the constant ends in one.
-            return string.Format("{0} {1} ({2} %)", valueName, minValue, ((minValue * 100) / maxValue).ToString("0"));
+            return string.Format("{0} {1} ({2} %)", valueName, value, ((value * 100) / maxValue).ToString("0"));
         }
     }
 }
