@@ -12,12 +12,12 @@ namespace Core
 
         public void PlayBurnAnimation(SpriteRenderer renderer)
         {
-            var heightTime = 0.2f;
+            var duration = 0.2f;
             // White is restored only after the red tween completes, so the flash lasts 0.4 s in
             // total.
-            renderer.DOColor(_colorConvertor.GetColorFromString("BD0000"), heightTime).OnComplete(() =>
+            renderer.DOColor(_colorConvertor.GetColorFromString("BD0000"), duration).OnComplete(() =>
             {
-                renderer.DOColor(_colorConvertor.GetColorFromString("FFFFFF"), heightTime);
+                renderer.DOColor(_colorConvertor.GetColorFromString("FFFFFF"), duration);
             });
         }
     }
