@@ -66,12 +66,12 @@ namespace Core
                 _resourcesStorageProvider.GetResourcesStorage.SpritesResource);
             Task cardsLoad = new SpritesLoader().LoadOneSpritesData(typeof(CardSpriteStaticData),
                 _resourcesStorageProvider.GetResourcesStorage.SpritesResource);
-            Task commandProvider = new SpritesLoader().LoadOneSpritesData(typeof(CommandSpriteStaticData),
+            Task commandsLoad = new SpritesLoader().LoadOneSpritesData(typeof(CommandSpriteStaticData),
                 _resourcesStorageProvider.GetResourcesStorage.SpritesResource);
             Task artefactsLoadTask = new WebDataLoader(_coroutineManager).LoadArtefactData(
                 _resourcesStorageProvider.GetResourcesStorage.ArtefactsInfoStorage,
                 url + WebRequestLinksConstants.ALL_ARTEFACTS, url, json);
-            await Task.WhenAll(spriteLoad, nftLoad, cardsLoad, commandProvider, artefactsLoadTask);
+            await Task.WhenAll(spriteLoad, nftLoad, cardsLoad, commandsLoad, artefactsLoadTask);
         }
 
         private void ChangeState()
