@@ -33,13 +33,13 @@ namespace Core
         public const string AGENT_EQ = "AGENT EQ";
         public const string AGENT_UNEQ = "AGENT UNEQ";
         public const string AGENT_KICK = "AGENT KICK";
-        private const string bUY_TOTAL_CREW_SLOT = "BUY CREW SLOT";
+        private const string _buyTotalCrewSlot = "BUY CREW SLOT";
         public const string BUY_ACTIVE_CREW_SLOT = "BUY CREW ACTIVE_SLOT";
         public const string REROLL_CREW = "AGENT REROLL";
         /// <summary>
         /// This is a static property rather than a const, so it cannot serve as a switch case
         /// label.
         /// </summary>
-        public static string BUY_TOTAL_CREW_SLOT => bUY_TOTAL_CREW_SLOT;
+        public static string BUY_TOTAL_CREW_SLOT => _buyTotalCrewSlot;
     }
 }

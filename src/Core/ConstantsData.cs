@@ -37,7 +37,7 @@ namespace Core
         public const UIPanelVariants STASH_PANEL = UIPanelVariants.STASH;
         public const UIPanelVariants DIARY_PANEL = UIPanelVariants.DIARY;
         public const UIPanelVariants BANK_PANEL = UIPanelVariants.BANK;
-        private const UIPanelVariants tUTORIAL_PANEL = UIPanelVariants.TUTORIAL;
+        private const UIPanelVariants _tutorialPanel = UIPanelVariants.TUTORIAL;
         /// <summary>
         /// Property returning UIPanelVariants.TUTORIAL directly. It equals the private const above
         /// but cannot be a case label or an attribute argument.
@@ -75,7 +75,7 @@ namespace Core
 
         public const PlayerGameplayButtonsVariants PLAYER_INVENTORY_BUTTON = PlayerGameplayButtonsVariants.INVENTORY;
 
-        private const DockGameplayButtonsVariants sHOP_BUTTON = DockGameplayButtonsVariants.SHOP;
+        private const DockGameplayButtonsVariants _shopButton = DockGameplayButtonsVariants.SHOP;
         /// <summary>
         /// Returns the enum value directly, not through the private const. Both hold SHOP.
         /// </summary>
@@ -86,7 +86,7 @@ namespace Core
         public const EnemyGameplayButtonsVariants ENEMY_INVENTORY_BUTTON = EnemyGameplayButtonsVariants.INVENTORY;
         public const EnemyGameplayButtonsVariants ENEMY_STATS_BUTTON = EnemyGameplayButtonsVariants.ENEMY_STATS;
 
-        private const DockGameplayButtonsVariants sTASH_BUTTON = DockGameplayButtonsVariants.STASH;
+        private const DockGameplayButtonsVariants _stashButton = DockGameplayButtonsVariants.STASH;
 
         /// <summary>
         /// Same pattern as SHOP_BUTTON: a property, so it cannot be used as a constant expression.

@@ -21,7 +21,7 @@ namespace Core
         /// same value.
         /// </summary>
         public static RequestButtonVariants DEPART => RequestButtonVariants.DEPART;
-        private const RequestButtonVariants dEPART = RequestButtonVariants.DEPART;
+        private const RequestButtonVariants _depart = RequestButtonVariants.DEPART;
 
         public const ArtifactRequestButtonVariants ARTIFACT = ArtifactRequestButtonVariants.ARTIFACT;
     }
