@@ -19,21 +19,21 @@ namespace Core
         /// Fills one page. Free artifacts take the first slots, the remaining slots are hidden, and
         /// then blocked artifacts are placed starting right after the free ones.
         /// </summary>
-        public void SetInventortArtifacts(List<ArtifactModel> freeArtifacts, List<ArtifactModel> blockedArtifacts, InventoryPageView page, int strartPosition, IProvideRequestButtonRealisation _provideRequestButtonRealisation = null, bool isButton = false, string gameState = "")
+        public void SetInventortArtifacts(List<ArtifactModel> freeArtifacts, List<ArtifactModel> blockedArtifacts, InventoryPageView page, int strartPosition, IProvideRequestButtonRealisation provideRequestButtonRealisation = null, bool isButton = false, string gameState = "")
         {
             int id = 0;
             int position = strartPosition;
-            SetArtifacts(page, _provideRequestButtonRealisation, isButton, gameState, ref id, ref position, freeArtifacts);
+            SetArtifacts(page, provideRequestButtonRealisation, isButton, gameState, ref id, ref position, freeArtifacts);
             // Blocked artifacts reactivate their own slots inside SetArtifacts, so hiding every
             // slot after the free ones here does not hide them.
             for (int i = freeArtifacts.Count; i < page.InventorySlotViews.Length; i++)
             {
                 page.InventorySlotViews[i].gameObject.SetActive(false);
             }
-            SetArtifacts(page, _provideRequestButtonRealisation, isButton, gameState, ref id, ref position, blockedArtifacts, freeArtifacts.Count, true);
+            SetArtifacts(page, provideRequestButtonRealisation, isButton, gameState, ref id, ref position, blockedArtifacts, freeArtifacts.Count, true);
         }
 
-        private void SetArtifacts(InventoryPageView page, IProvideRequestButtonRealisation _provideRequestButtonRealisation, bool isButton, string gameState, ref int id, ref int position, List<ArtifactModel> artifacts, int artifactPosition = 0, bool blocked = false)
+        private void SetArtifacts(InventoryPageView page, IProvideRequestButtonRealisation provideRequestButtonRealisation, bool isButton, string gameState, ref int id, ref int position, List<ArtifactModel> artifacts, int artifactPosition = 0, bool blocked = false)
         {
             for (int i = 0; i < artifacts.Count; i++)
             {
@@ -90,7 +90,7 @@ namespace Core
                         // state. Otherwise the slot is greyed out and labelled.
                         if (_artefactsInfoStorage.ArtefictsInfo[id].UseZones.Contains(gameState))
                         {
-                            page.InventorySlotViews[artifactPosition].ActivationButton.SetButton(_provideRequestButtonRealisation);
+                            page.InventorySlotViews[artifactPosition].ActivationButton.SetButton(provideRequestButtonRealisation);
                             page.InventorySlotViews[artifactPosition].ActivationButton.SwitchInteraction(true);
                             page.InventorySlotViews[artifactPosition].ActivationButton.Highlight = true;
                             page.InventorySlotViews[artifactPosition].ArtifactImage.color = new Color(1f, 1f, 1f, 1f);

@@ -72,7 +72,7 @@ namespace Core
             SetUpPageText(activePage, pagesAmount);
         }
 
-        public void SetUpPages(int pageNftAmount, ArtifactModel[] artifactModels, ArtifactsInfoStorage artefactsInfoStorage, IProvideRequestButtonRealisation _provideRequestButtonRealisation = null, bool isButton = false, string gameZone = "")
+        public void SetUpPages(int pageNftAmount, ArtifactModel[] artifactModels, ArtifactsInfoStorage artefactsInfoStorage, IProvideRequestButtonRealisation provideRequestButtonRealisation = null, bool isButton = false, string gameZone = "")
         {
             InventoryPageSetUpper pageSetUpper = new InventoryPageSetUpper(artefactsInfoStorage);
             for (int i = 0; i < _inventoryView.InventoryPageViews.Count; i++)
@@ -97,7 +97,7 @@ namespace Core
                         freeArtifacts.Add(artifactModels[id]);
                     }
                 }
-                pageSetUpper.SetInventortArtifacts(freeArtifacts, blockedArtifacts, _inventoryView.InventoryPageViews[i], (i) * pageNftAmount, _provideRequestButtonRealisation, isButton, gameZone);
+                pageSetUpper.SetInventortArtifacts(freeArtifacts, blockedArtifacts, _inventoryView.InventoryPageViews[i], (i) * pageNftAmount, provideRequestButtonRealisation, isButton, gameZone);
             }
         }
 
