@@ -72,16 +72,16 @@ namespace Core
             SetUpPageText(activePage, pagesAmount);
         }
 
-        public void SetUpPages(int pageNftAmount, ArtifactModel[] artifactModels, ArtifactsInfoStorage artefactsInfoStorage, IProvideRequestButtonRealisation provideRequestButtonRealisation = null, bool isButton = false, string gameZone = "")
+        public void SetUpPages(int pageArtifactsAmount, ArtifactModel[] artifactModels, ArtifactsInfoStorage artefactsInfoStorage, IProvideRequestButtonRealisation provideRequestButtonRealisation = null, bool isButton = false, string gameZone = "")
         {
             InventoryPageSetUpper pageSetUpper = new InventoryPageSetUpper(artefactsInfoStorage);
             for (int i = 0; i < _inventoryView.InventoryPageViews.Count; i++)
             {
                 List<ArtifactModel> freeArtifacts = new List<ArtifactModel>();
                 List<ArtifactModel> blockedArtifacts = new List<ArtifactModel>();
-                for (int j = 0; j < pageNftAmount; j++)
+                for (int j = 0; j < pageArtifactsAmount; j++)
                 {
-                    int id = j + i * pageNftAmount;
+                    int id = j + i * pageArtifactsAmount;
                     // Stops at the end of the array. For example, with 4 per page, page 2 covers
                     // indices 8–11.
                     if (artifactModels.Length - 1 < id)
@@ -97,7 +97,7 @@ namespace Core
                         freeArtifacts.Add(artifactModels[id]);
                     }
                 }
-                pageSetUpper.SetInventortArtifacts(freeArtifacts, blockedArtifacts, _inventoryView.InventoryPageViews[i], (i) * pageNftAmount, provideRequestButtonRealisation, isButton, gameZone);
+                pageSetUpper.SetInventortArtifacts(freeArtifacts, blockedArtifacts, _inventoryView.InventoryPageViews[i], (i) * pageArtifactsAmount, provideRequestButtonRealisation, isButton, gameZone);
             }
         }
 
