@@ -8,7 +8,7 @@ namespace Core
     public class NextTurnViewChanger : ICancelButtonSetter
     {
         private NextTurnView _nextTurnView;
-        private Dictionary<Type, string> _commandSprites;
+        private Dictionary<Type, string> _commandSpriteKeys;
         private Dictionary<string, Sprite> sprites;
         private readonly ArtifactsInfoStorage _artefactsInfo;
 
@@ -19,7 +19,7 @@ namespace Core
             _artefactsInfo = artefactsInfo;
 
             // Sprite keys for command types. DepartButton shares the forward-navigation sprite.
-            _commandSprites = new Dictionary<Type, string>
+            _commandSpriteKeys = new Dictionary<Type, string>
             {
                 { typeof(IncreasePowerButton), "vollyShot" },
                 { typeof(RepairButton), "repair" },
@@ -48,7 +48,7 @@ namespace Core
         {
             if(commandType != typeof(ArtifactRequest))
                 _nextTurnView.NextTurnImage.sprite = 
-                    sprites[commandType != null ? _commandSprites[commandType] : "none"];
+                    sprites[commandType != null ? _commandSpriteKeys[commandType] : "none"];
             else
                 _nextTurnView.NextTurnImage.sprite = _artefactsInfo.ArtefictsInfo[artifactId].Sprite;
         }
