@@ -130,7 +130,7 @@ namespace Core
             IResponsesHandler debugerResponses = new ServerDebugResponsesHandler(_resourcesStorageProvider, _coroutineRunner, new StateChanger(_owner));
             IResponsesHandler backendResponses = new BackendResponsesHandler(new StateChanger(_owner), _resourcesStorageProvider, _coinsStorage);
             IResponsesHandler animatorsHandler = new AnimationsResponsesHandler(_resourcesStorageProvider, _coroutineRunner);
-            IResponsesHandler capitanController = new CapitanResponsesHandler(_resourcesStorageProvider, _coroutineRunner);
+            IResponsesHandler capitanResponses = new CapitanResponsesHandler(_resourcesStorageProvider, _coroutineRunner);
             // onNFTImageDownload raises JSCommandSender.onNFTImagedDownloaded for this handler and
             // the bank handler; the close button and the tabs share this one profile controller.
             _profileController = GetPlayerProfileController();
@@ -160,7 +160,7 @@ namespace Core
             _messageReceiver.OnJsonReceive += buttonsResonses.SolveResponses;
             _messageReceiver.OnJsonReceive += animatorsHandler.SolveResponses;
             _messageReceiver.OnJsonReceive += artifactsResponseHandler.SolveResponses;
-            _messageReceiver.OnJsonReceive += capitanController.SolveResponses;
+            _messageReceiver.OnJsonReceive += capitanResponses.SolveResponses;
             _messageReceiver.OnJsonReceive += nftHandler.SolveResponses;
             _messageReceiver.OnJsonReceive += shopHandler.SolveResponses;
             _messageReceiver.OnJsonReceive += diaryResponses.SolveResponses;
