@@ -215,9 +215,8 @@ namespace Core
                 }
                 else
                 {
-                    UIAnimator animator = new UIAnimator();
                     // Fades the alert to full opacity over two seconds when login is not allowed.
-                    animator.CanvasGroupFadeAnimation(loginPanelView.AlertCanvasGroup, 1f, 2f);
+                    new UIAnimator().CanvasGroupFadeAnimation(loginPanelView.AlertCanvasGroup, 1f, 2f);
                 }
             };
 

@@ -55,9 +55,7 @@ namespace Core
                     yield break;
                 }
 
-                var resultText = webRequest.downloadHandler.text;
-                LeaderboardModel leaderboardStats = new LeaderboardModel();
-                leaderboardStats = JsonConvert.DeserializeObject<LeaderboardModel>(resultText);
+                LeaderboardModel leaderboardStats = JsonConvert.DeserializeObject<LeaderboardModel>(webRequest.downloadHandler.text);
                 // A new stats changer is built for each response, so it holds only the latest
                 // model.
                 _changeLeaderboard = new LeaderboardStatsChanger(_leaderboardResources, leaderboardStats);

@@ -154,14 +154,12 @@ namespace Core
             if (firstIndexData != lastIndexData)
             {
                 System.Array.Resize<string>(ref msgParts, msgParts.Length + 1);
-                int last = msgParts.Length - 1;
-                msgParts[last] = msg.Substring(0, lastIndexData);
+                msgParts[msgParts.Length - 1] = msg.Substring(0, lastIndexData);
             }
             if (firstIndexResponses != lastIndexResponses)
             {
                 System.Array.Resize<string>(ref msgParts, msgParts.Length + 1);
-                int last = msgParts.Length - 1;
-                msgParts[last] = msg.Substring(0, lastIndexResponses);
+                msgParts[msgParts.Length - 1] = msg.Substring(0, lastIndexResponses);
             }
 
             return msgParts;
