@@ -49,7 +49,7 @@ namespace Core
             {
                 // Frame rate estimated from the last unscaled frame time. At 0.5 s per frame it is
                 // 2, so a stall of one second or more per frame gives 0 or 1.
-                int _fps = (int)(1.0f / Time.unscaledDeltaTime);
+                int fps = (int)(1.0f / Time.unscaledDeltaTime);
                 for (int i = 0; i < requestModel.responses.Length; i++)
                 {
                     ResponseModel responseModel = requestModel.responses[i]; // Правильное получение конкретного ResponseModel
@@ -128,7 +128,7 @@ namespace Core
                 {
                     RequestDataModel arriveModel = requestModel.data;
                     // At a frame rate of 1 or below, the per-reply background refresh is skipped.
-                    if (_fps > 1)
+                    if (fps > 1)
                     {
                         SwitchBackground(arriveModel, false);
                     }
