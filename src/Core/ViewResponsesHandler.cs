@@ -52,7 +52,7 @@ namespace Core
                 int fps = (int)(1.0f / Time.unscaledDeltaTime);
                 for (int i = 0; i < requestModel.responses.Length; i++)
                 {
-                    ResponseModel responseModel = requestModel.responses[i]; // Правильное получение конкретного ResponseModel
+                    ResponseModel responseModel = requestModel.responses[i];
                     if (responseModel.type == "STATE")
                     {
                         // Only a STATE reply assigns the HUD resources. The later branches that
