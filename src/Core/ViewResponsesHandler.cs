@@ -126,11 +126,10 @@ namespace Core
                 }
                 if (requestModel.data != null)
                 {
-                    RequestDataModel arriveModel = requestModel.data;
                     // At a frame rate of 1 or below, the per-reply background refresh is skipped.
                     if (fps > 1)
                     {
-                        SwitchBackground(arriveModel, false);
+                        SwitchBackground(requestModel.data, false);
                     }
                 }
                 // Command button views are set after the first reply and after every MODE reply,
