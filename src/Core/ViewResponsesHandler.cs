@@ -186,7 +186,7 @@ namespace Core
             int hour = DateTime.UtcNow.Hour;
             // Captured before the zone checks overwrite BackgroundVariant, so the sprites of the
             // previous background can be unloaded afterwards.
-            BackgroundVariants prefBackground = _gameData.BackgroundVariant;
+            BackgroundVariants previousBackground = _gameData.BackgroundVariant;
             SetBackByHopTime(requestDataModel, hour, 0, 2000, BackgroundVariants.AUQA_VIOLET, BackgroundVariants.AUQA_PINK);
             SetBackByHopTime(requestDataModel, hour, 36000, 38000, BackgroundVariants.AUQA_VIOLET, BackgroundVariants.AUQA_PINK);
             SetBackByHopTime(requestDataModel, hour, 2000, 4000, BackgroundVariants.AUQA_BLUE, BackgroundVariants.AUQA_DARK_BLUE);
@@ -215,16 +215,16 @@ namespace Core
             // it switches only on the first reply.
             if (!_resourcesStorageProvider.GetResourcesStorage.AssetsResourceses[typeof(BackgroundVariants)].Assets[_gameData.BackgroundVariant].activeSelf)
             {
-                SetBackground(prefBackground, true);
+                SetBackground(previousBackground, true);
             }
             else
                 if (start)
                 {
-                    SetBackground(prefBackground, false);
+                    SetBackground(previousBackground, false);
                 }
         }
 
-        private void SetBackground(BackgroundVariants currentBack, bool set)
+        private void SetBackground(BackgroundVariants previousBackground, bool set)
         {
             _spritesLoader.LoadBackgoundSprites(_gameData.BackgroundVariant, _backgroundSpriteResources);
             if (set)
@@ -235,7 +235,7 @@ namespace Core
 
             new BackgroundSwitcher(_resourcesStorageProvider, _coroutineRunner).StartCloudCoroutine(_gameData.BackgroundVariant);
             // Unloading happens last, after the switch has begun with the new sprites.
-            _spritesLoader.UnLoadBackgroundSprites(currentBack, _backgroundSpriteResources);
+            _spritesLoader.UnLoadBackgroundSprites(previousBackground, _backgroundSpriteResources);
         }
 
         private void SetBackByHopTime(RequestDataModel requestDataModel, int hourTime, int minZoneBorder, int maxZoneBorder, BackgroundVariants morningBack, BackgroundVariants dayBack)
