@@ -246,7 +246,7 @@ namespace Core
             {
                 // UTC hours 0–11 pick the first variant and hours 12–23 pick the second. For
                 // example, 14:00 UTC at hop 1500 gives AUQA_PINK.
-                if (hourTime >= 0 && hourTime < 12)
+                if (hourTime >= 0 && hourTime < GameConstants.MORNING_END_HOUR)
                 {
                     _gameData.BackgroundVariant = morningBack;
                 }
