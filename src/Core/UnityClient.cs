@@ -108,9 +108,9 @@ namespace Core
             var received = new TaskCompletionSource<bool>();
             args.Completed += (sender, e) => received.SetResult(true);
             args.SetBuffer(memory, 0, memory.Length);
-            bool completed = _socket.ReceiveAsync(args);
+            bool pending = _socket.ReceiveAsync(args);
 
-            if (completed)
+            if (pending)
             {
                 Debug.Log("Wait");
                 await received.Task;
