@@ -28,8 +28,8 @@ namespace Core
         /// <summary>
         /// The only stat path with no id parameter.
         /// </summary>
-        private const string aLL_ARTEFACTS = "stat/?view=artifacts";
-        public static string ALL_ARTEFACTS => aLL_ARTEFACTS;
+        private const string _allArtefacts = "stat/?view=artifacts";
+        public static string ALL_ARTEFACTS => _allArtefacts;
 
         public const string CAPITAN = "stat/?view=user_capitans&id=";
 
@@ -50,16 +50,16 @@ namespace Core
 
         #region Game
 
-        private const string tEST_WSGAME = "wss://testgame.voyage-host.example/ws/";
+        private const string _testWs = "wss://testgame.voyage-host.example/ws/";
         private const string _devWs = "wss://dev.voyage-host.example/ws/";
-        private const string pROD_WSGAME = "wss://game.voyage-host.example/ws/";
+        private const string _prodWs = "wss://game.voyage-host.example/ws/";
 
 
-        public static string PROD_WSGAME => pROD_WSGAME;
+        public static string PROD_WSGAME => _prodWs;
         #endregion
         public static string TEST_REGISTRATION => _testApp;
 
-        public static string TEST_WSGAME => tEST_WSGAME;
+        public static string TEST_WSGAME => _testWs;
         public static string DEV_WSGAME => _devWs;
         public static string DEV_APP => _devApp;
 
