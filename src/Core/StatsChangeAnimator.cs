@@ -58,13 +58,13 @@ namespace Core
         /// The timer is used directly as the lerp factor, so it only reaches full range when
         /// changeDuration is 1. The callback runs after the last step.
         /// </summary>
-        private IEnumerator ChangeImage(Image statImage, float OldValue, float nextValue, float changeDuration, Action action = null)
+        private IEnumerator ChangeImage(Image statImage, float oldValue, float nextValue, float changeDuration, Action action = null)
         {
             float timer = 0;
 
             while (timer <= changeDuration)
             {
-                statImage.fillAmount = Mathf.Lerp(OldValue, nextValue, timer);
+                statImage.fillAmount = Mathf.Lerp(oldValue, nextValue, timer);
                 // The fill moves in 60 steps, each a sixtieth of the duration.
                 timer += changeDuration / 60f;
                 yield return new WaitForSeconds(changeDuration / 60f);
