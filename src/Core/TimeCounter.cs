@@ -4,12 +4,12 @@ namespace Core
 {
     public class TimeCounter
     {
-        public string GetTime(DateTime TargetTime)
+        public string GetTime(DateTime targetTime)
         {
-            // Local date combined with UTC time of day, so TargetTime is taken to hold UTC time on
+            // Local date combined with UTC time of day, so targetTime is taken to hold UTC time on
             // the local date.
             var nowDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.UtcNow.Hour, DateTime.UtcNow.Minute, DateTime.UtcNow.Second);
-            var difference = TargetTime - nowDate;
+            var difference = targetTime - nowDate;
 
             // Only the hours part is shown, so a gap of a day or more drops whole days; negative
             // parts show as 00.
@@ -18,13 +18,13 @@ namespace Core
                 + (difference.Seconds > 0 ? difference.Seconds.ToString("00") : "00");
         }
 
-        public DateTime GetTime(DateTime TargetTime, bool getDateTime = true)
+        public DateTime GetTime(DateTime targetTime, bool getDateTime = true)
         {
             var nowDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                                        DateTime.UtcNow.Hour, DateTime.UtcNow.Minute, DateTime.UtcNow.Second);
-            var difference = TargetTime - nowDate;
+            var difference = targetTime - nowDate;
 
-            // Once TargetTime has passed the difference counts as zero, as in the string overload.
+            // Once targetTime has passed the difference counts as zero, as in the string overload.
             if (difference < TimeSpan.Zero) difference = TimeSpan.Zero;
             return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                 difference.Hours, difference.Minutes, difference.Seconds);
