@@ -20,11 +20,11 @@ namespace Core
         private SVGImage _resourceImage;
         private SVGImage _piastrsImage;
         private UIAnimator _uIAnimator = new UIAnimator();
-        public PlayerResourcesAnimator(SVGImage trophuTransform, SVGImage resourceTransform, SVGImage piastrsTransform)
+        public PlayerResourcesAnimator(SVGImage trophuImage, SVGImage resourceImage, SVGImage piastrsImage)
         {
-            _trophuImage = trophuTransform;
-            _resourceImage = resourceTransform;
-            _piastrsImage = piastrsTransform;
+            _trophuImage = trophuImage;
+            _resourceImage = resourceImage;
+            _piastrsImage = piastrsImage;
         }
 
         public void PlayTrophuAnimation(int trophu)
