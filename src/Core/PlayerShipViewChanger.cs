@@ -27,8 +27,7 @@ namespace Core
         /// </summary>
         public void ChangeView(int skinId)
         {
-            Sprite sprite = TryGetSprite(skinId);
-            _playerSpriteRenderer.sprite = sprite;
+            _playerSpriteRenderer.sprite = TryGetSprite(skinId);
             _playerAnimator.runtimeAnimatorController = 
                 _resourcesStorageProvider.GetResourcesStorage.OverridedControllers[
                     (Data.PlayerAnimatorControllerVariants)skinId];
