@@ -169,29 +169,29 @@ namespace Core
 
                     if (requestModel.responses[i].type == "NFT_SET")
                     {
-                        int value = 0;
+                        int activeShips = 0;
 
                         if (response.nft_set != null)
                         {
-                            value = 0;
+                            activeShips = 0;
                             for (int j = 0; j < response.nft_set.Length; j++)
                             {
-                                value += response.nft_set[j].on == NFTConstants.ACTIVE_SHIP ? 1 : 0;
+                                activeShips += response.nft_set[j].on == NFTConstants.ACTIVE_SHIP ? 1 : 0;
                             }
                         }
 
-                        LoadPlayerSkins(value);
+                        LoadPlayerSkins(activeShips);
 
                         // The current skin is clamped to the number of active ships; for current 4
                         // and 2 active ships it becomes 2.
-                        if (_provideGameData.GetPlayerCurrentLevel > value)
+                        if (_provideGameData.GetPlayerCurrentLevel > activeShips)
                         {
-                            _loadGameData.SetPlayerCurrentLevel(value);
-                            SetPlayerSkin(value, value);
+                            _loadGameData.SetPlayerCurrentLevel(activeShips);
+                            SetPlayerSkin(activeShips, activeShips);
                         }
-                        else if (_provideGameData.GetPlayerCurrentLevel <= value)
+                        else if (_provideGameData.GetPlayerCurrentLevel <= activeShips)
                         {
-                            SetPlayerSkin(_provideGameData.GetPlayerCurrentLevel, value);
+                            SetPlayerSkin(_provideGameData.GetPlayerCurrentLevel, activeShips);
                         }
                     }
                 }
