@@ -49,10 +49,10 @@ namespace Core
             {
                 // Frame rate estimated from the last unscaled frame time. At 0.5 s per frame it is
                 // 2, so a stall of one second or more per frame gives 0 or 1.
-                int _fps = (int)(1.0f / Time.unscaledDeltaTime);
+                int fps = (int)(1.0f / Time.unscaledDeltaTime);
                 for (int i = 0; i < requestModel.responses.Length; i++)
                 {
-                    ResponseModel responseModel = requestModel.responses[i]; // Правильное получение конкретного ResponseModel
+                    ResponseModel responseModel = requestModel.responses[i];
                     if (responseModel.type == "STATE")
                     {
                         // Only a STATE reply assigns the HUD resources. The later branches that
@@ -126,11 +126,10 @@ namespace Core
                 }
                 if (requestModel.data != null)
                 {
-                    RequestDataModel arriveModel = requestModel.data;
                     // At a frame rate of 1 or below, the per-reply background refresh is skipped.
-                    if (_fps > 1)
+                    if (fps > 1)
                     {
-                        SwitchBackground(arriveModel, false);
+                        SwitchBackground(requestModel.data, false);
                     }
                 }
                 // Command button views are set after the first reply and after every MODE reply,
@@ -187,7 +186,7 @@ namespace Core
             int hour = DateTime.UtcNow.Hour;
             // Captured before the zone checks overwrite BackgroundVariant, so the sprites of the
             // previous background can be unloaded afterwards.
-            BackgroundVariants prefBackground = _gameData.BackgroundVariant;
+            BackgroundVariants previousBackground = _gameData.BackgroundVariant;
             SetBackByHopTime(requestDataModel, hour, 0, 2000, BackgroundVariants.AUQA_VIOLET, BackgroundVariants.AUQA_PINK);
             SetBackByHopTime(requestDataModel, hour, 36000, 38000, BackgroundVariants.AUQA_VIOLET, BackgroundVariants.AUQA_PINK);
             SetBackByHopTime(requestDataModel, hour, 2000, 4000, BackgroundVariants.AUQA_BLUE, BackgroundVariants.AUQA_DARK_BLUE);
@@ -216,16 +215,16 @@ namespace Core
             // it switches only on the first reply.
             if (!_resourcesStorageProvider.GetResourcesStorage.AssetsResourceses[typeof(BackgroundVariants)].Assets[_gameData.BackgroundVariant].activeSelf)
             {
-                SetBackground(prefBackground, true);
+                SetBackground(previousBackground, true);
             }
             else
                 if (start)
                 {
-                    SetBackground(prefBackground, false);
+                    SetBackground(previousBackground, false);
                 }
         }
 
-        private void SetBackground(BackgroundVariants currentBack, bool set)
+        private void SetBackground(BackgroundVariants previousBackground, bool set)
         {
             _spritesLoader.LoadBackgoundSprites(_gameData.BackgroundVariant, _backgroundSpriteResources);
             if (set)
@@ -236,7 +235,7 @@ namespace Core
 
             new BackgroundSwitcher(_resourcesStorageProvider, _coroutineRunner).StartCloudCoroutine(_gameData.BackgroundVariant);
             // Unloading happens last, after the switch has begun with the new sprites.
-            _spritesLoader.UnLoadBackgroundSprites(currentBack, _backgroundSpriteResources);
+            _spritesLoader.UnLoadBackgroundSprites(previousBackground, _backgroundSpriteResources);
         }
 
         private void SetBackByHopTime(RequestDataModel requestDataModel, int hourTime, int minZoneBorder, int maxZoneBorder, BackgroundVariants morningBack, BackgroundVariants dayBack)
@@ -247,7 +246,7 @@ namespace Core
             {
                 // UTC hours 0–11 pick the first variant and hours 12–23 pick the second. For
                 // example, 14:00 UTC at hop 1500 gives AUQA_PINK.
-                if (hourTime >= 0 && hourTime < 12)
+                if (hourTime >= 0 && hourTime < GameConstants.MORNING_END_HOUR)
                 {
                     _gameData.BackgroundVariant = morningBack;
                 }
