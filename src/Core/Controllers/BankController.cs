@@ -150,11 +150,11 @@ public class BankController
     public void SetupRewardsSlots(BankRewardModel[] bankRewards)
     {
 
-        CreateReports(_bankPanelView.AllRewardsView, bankRewards.Length);
+        CreateRewards(_bankPanelView.AllRewardsView, bankRewards.Length);
         _bankPanelView.AllRewardsView.NoTransactionText.SetActive(false);
         for (int i = 0; i < _bankPanelView.AllRewardsView.RewardSlots.Length; i++)
         {
-            // Slots and rewards must be the same length here; CreateReports resizes the slot array
+            // Slots and rewards must be the same length here; CreateRewards resizes the slot array
             // to the reward count just before.
             SetupReward(_bankPanelView.AllRewardsView.RewardSlots[i], bankRewards[i]);
         }
@@ -163,7 +163,7 @@ public class BankController
         _depositData = new Dictionary<DepositVariants, BankDepositModel>();
     }
 
-    public void CreateReports(AllRewardsView allRewardsView, int rewardsAmount)
+    public void CreateRewards(AllRewardsView allRewardsView, int rewardsAmount)
     {
         int length = allRewardsView.RewardSlots.Length;
         // Shrinking destroys the slots cut off the array; growing makes new instances only for the
