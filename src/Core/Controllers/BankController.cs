@@ -179,15 +179,15 @@ public class BankController
         }
     }
 
-    private void CreateDeposits(DepositView depositView, int rewardsAmount)
+    private void CreateDeposits(DepositView depositView, int depositsAmount)
     {
         int length = depositView.DepositSlots.Length;
-        for (int i = rewardsAmount; i < length; i++)
+        for (int i = depositsAmount; i < length; i++)
         {
             UnityEngine.Object.Destroy(depositView.DepositSlots[i].gameObject);
         }
-        Array.Resize(ref depositView.DepositSlots, rewardsAmount);
-        for (int i = 0; i < rewardsAmount - length; i++)
+        Array.Resize(ref depositView.DepositSlots, depositsAmount);
+        for (int i = 0; i < depositsAmount - length; i++)
         {
             depositView.DepositSlots[length + i] = UnityEngine.Object.Instantiate(depositView.DepositSlotPrefab, depositView.SlotsRoot);
         }
