@@ -292,11 +292,11 @@ public class BankController
         float piastrsAmount = 0f;
 
         // A variant with no picks yet has no entry and sums to 0.
-        List<BankRewardModel> bankDepositModel = _depositData.ContainsKey(variant) ? _depositData[variant].transactions : new List<BankRewardModel>();
+        List<BankRewardModel> transactions = _depositData.ContainsKey(variant) ? _depositData[variant].transactions : new List<BankRewardModel>();
 
-        for (int i = 0; i < bankDepositModel.Count; i++)
+        for (int i = 0; i < transactions.Count; i++)
         {
-            piastrsAmount += bankDepositModel[i].Piastrs;
+            piastrsAmount += transactions[i].Piastrs;
         }
         return piastrsAmount;
     }
