@@ -62,15 +62,15 @@ namespace Core.Controllers
         /// <summary>
         /// Сортирует сообщения по дате, показывает все категории и подписывает переключатели категорий
         /// </summary>
-        /// <param name="_messageModels"></param>
-        public void SetUp(Dictionary<DateTime, List<MessageModel>> _messageModels)
+        /// <param name="messageModels"></param>
+        public void SetUp(Dictionary<DateTime, List<MessageModel>> messageModels)
         {
             // Re-sorting by date means the slots fill oldest day first; the closures below capture
             // this sorted copy, not the caller's dictionary.
-            _messageModels = _messageModels.OrderBy(obj => obj.Key).ToDictionary(obj => obj.Key, obj => obj.Value);
+            messageModels = messageModels.OrderBy(obj => obj.Key).ToDictionary(obj => obj.Key, obj => obj.Value);
 
             // Everything is shown before any toggle is wired, so the panel opens unfiltered.
-            ShowCategories(MessageCategories.master, _messageModels);
+            ShowCategories(MessageCategories.master, messageModels);
 
             for (int toggle = 0; toggle < _logsPanelView.Toggles.RegularToggles.Length; toggle++)
             {
@@ -84,7 +84,7 @@ namespace Core.Controllers
                     // group does nothing.
                     if (_logsPanelView.Toggles.RegularToggles[number].Toggle.isOn)
                     {
-                        ShowCategories(_categoryEnums[_logsPanelView.Toggles.RegularToggles[number].ToggleVariant], _messageModels);
+                        ShowCategories(_categoryEnums[_logsPanelView.Toggles.RegularToggles[number].ToggleVariant], messageModels);
                     }
                 };
             }
@@ -94,7 +94,7 @@ namespace Core.Controllers
         /// Раскладывает по слоту структуру данных текущего подключения
         /// </summary>
         /// <param name="categorie"></param>
-        private void ShowCategories(MessageCategories categorie, Dictionary<DateTime, List<MessageModel>> _messageModels)
+        private void ShowCategories(MessageCategories categorie, Dictionary<DateTime, List<MessageModel>> messageModels)
         {
             int logCount = 0;
             // Hide every slot first so days from the previous filter don't stay visible.
@@ -102,12 +102,12 @@ namespace Core.Controllers
             {
                 _logsPanelView.LogSlotViews[slot].gameObject.SetActive(false);
             }
-            foreach (DateTime time in _messageModels.Keys)
+            foreach (DateTime time in messageModels.Keys)
             {
                 // Counts how many of the day's messages pass the filter, so the text creator
                 // builds exactly that many lines.
                 var value = 0;
-                List<MessageModel> models = _messageModels[time];
+                List<MessageModel> models = messageModels[time];
                 for (int model = 0; model < models.Count; model++)
                 {
                     if (models[model].cat == categorie || categorie == MessageCategories.master)
