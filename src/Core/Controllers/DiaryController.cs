@@ -106,25 +106,25 @@ namespace Core.Controllers
             {
                 // Counts how many of the day's messages pass the filter, so the text creator
                 // builds exactly that many lines.
-                var value = 0;
+                var matchCount = 0;
                 List<MessageModel> models = messageModels[time];
                 for (int model = 0; model < models.Count; model++)
                 {
                     if (models[model].cat == categorie || categorie == MessageCategories.master)
                     {
-                        value++;
+                        matchCount++;
                     }
                 }
                 // A day with no matching messages still uses up a slot index, leaving that slot
                 // hidden; more days than slots throws on the index.
-                if (value == 0)
+                if (matchCount == 0)
                 {
                     logCount++;
                     continue;
                 }
                 _logsPanelView.LogSlotViews[logCount].gameObject.SetActive(true);
 
-                _textsCreator.Create(_logsPanelView.TextPrefab, _logsPanelView.LogSlotViews[logCount], value);
+                _textsCreator.Create(_logsPanelView.TextPrefab, _logsPanelView.LogSlotViews[logCount], matchCount);
 
                 _logsPanelView.LogSlotViews[logCount].DateText.text = time.ToShortDateString();
 
