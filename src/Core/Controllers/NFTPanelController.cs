@@ -131,16 +131,16 @@ namespace Core.Controllers
             // Rewire buttons, as cards have changed sets.
             SetUp();
 
-            NFTCardModel[] _testModels = new NFTCardModel[_eqiupedNFTs.Count];
+            NFTCardModel[] equippedModels = new NFTCardModel[_eqiupedNFTs.Count];
 
             int _testCounter = 0;
             foreach (NFTObjectModel card in _eqiupedNFTs.Values)
             {
-                _testModels[_testCounter] = card.nFTCardModel;
+                equippedModels[_testCounter] = card.nFTCardModel;
                 _testCounter++;
             }
 
-            return _testModels;
+            return equippedModels;
         }
 
         public Action<int> OnEquipedAmountChange;
