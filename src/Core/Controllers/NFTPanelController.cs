@@ -133,11 +133,11 @@ namespace Core.Controllers
 
             NFTCardModel[] equippedModels = new NFTCardModel[_eqiupedNFTs.Count];
 
-            int _testCounter = 0;
+            int counter = 0;
             foreach (NFTObjectModel card in _eqiupedNFTs.Values)
             {
-                equippedModels[_testCounter] = card.nFTCardModel;
-                _testCounter++;
+                equippedModels[counter] = card.nFTCardModel;
+                counter++;
             }
 
             return equippedModels;
