@@ -37,7 +37,7 @@ namespace Core.Controllers
 
         private int _nftAmount = -1;
         public bool _setuped;
-        private string _equipedNFTAmount = "";
+        private string _equippedNFTIds = "";
 
         private string _imageLink = "";
         private string zone = "";
@@ -98,7 +98,7 @@ namespace Core.Controllers
 
                         _resourcesStorageProvider.GetResourcesStorage.NFTLevels = response.nft.levels;
                         SetEquippedText(equippedNFTAmount);
-                        _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                        _nFTPanelController.TryEquipNFT(_equippedNFTIds);
                         TryShowNewNFT(zone, response.nft.cards);
                         ChangeNftStatsView(response.nft.cards);
                         // Each downloaded image raises _onImageDownload, which sets the card images.
@@ -135,7 +135,7 @@ namespace Core.Controllers
                     if (response.type == "NFT_SET")
                     {
                         ChangeNftStatsView(response.nft_set);
-                        _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                        _nFTPanelController.TryEquipNFT(_equippedNFTIds);
                     }
 
                     // Tips and equip buttons change only after setup and once both a zone and a
@@ -203,7 +203,7 @@ namespace Core.Controllers
 
                     SetEquippedText(equippedNFT);
 
-                    _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                    _nFTPanelController.TryEquipNFT(_equippedNFTIds);
                 };
                 _setTipChanger.SetEquipButtonAction(equipBestNFT);
                 _playerProfileView.NFTPanelView.EquipBestNFT.OnButtonPressed = equipBestNFT;
@@ -223,7 +223,7 @@ namespace Core.Controllers
             new PanelButtonsSetUpper(_playerProfileView.PanelButtons.Toggles).SetUpPanelButtons(OnPanelActivate());
             _playerProfileView.CloseButtonView.OnButtonPressed += () =>
             {
-                _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                _nFTPanelController.TryEquipNFT(_equippedNFTIds);
                 _playerProfileView.NFTPanelView.NFTStatsPanel.gameObject.SetActive(false);
             };
             _nFTPanelController.OnEquipedAmountChange += SetEquippedText;
@@ -238,7 +238,7 @@ namespace Core.Controllers
             {
                 _playerProfileView.Panels[button].SetActive(activate);
                 if (activate)
-                    _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                    _nFTPanelController.TryEquipNFT(_equippedNFTIds);
             };
         }
 
@@ -275,7 +275,7 @@ namespace Core.Controllers
         {
             // The id list is rebuilt from stored cards, not from the count passed in, so the two
             // can differ when the count comes from another array.
-            _equipedNFTAmount = GetEquippedNFTId();
+            _equippedNFTIds = GetEquippedNFTId();
 
             for (int j = 0; j < _playerProfileView.NFTPanelView.NftEquipedText.Length; j++)
             {
