@@ -40,7 +40,7 @@ namespace Core.Controllers
         private string _equippedNFTIds = "";
 
         private string _imageLink = "";
-        private string zone = "";
+        private string _zone = "";
         private System.Action<NFTCardModel[]> _onImageDownload;
         private WebSpritesLoader _webSpritesLoader;
 
@@ -70,7 +70,7 @@ namespace Core.Controllers
 
                     if (response.zone != null)
                     {
-                        zone = response.zone;
+                        _zone = response.zone;
                     }
 
                     // Dependencies are built only on the first STATE response; later STATE
@@ -99,7 +99,7 @@ namespace Core.Controllers
                         _resourcesStorageProvider.GetResourcesStorage.NFTLevels = response.nft.levels;
                         SetEquippedText(equippedNFTAmount);
                         _nFTPanelController.TryEquipNFT(_equippedNFTIds);
-                        TryShowNewNFT(zone, response.nft.cards);
+                        TryShowNewNFT(_zone, response.nft.cards);
                         ChangeNftStatsView(response.nft.cards);
                         // Each downloaded image raises _onImageDownload, which sets the card images.
                         foreach (NFTCardModel card in response.nft.cards)
@@ -115,7 +115,7 @@ namespace Core.Controllers
                         {
                             _nFTCardsModel.cards[j].on = requestModel.responses[i].nft_set[j].on;
                         }
-                        TryShowNewNFT(zone, _nFTCardsModel.cards);
+                        TryShowNewNFT(_zone, _nFTCardsModel.cards);
                     }
 
                     // A stash response marks the card whose id, as text, matches nft_id; ids with
@@ -129,7 +129,7 @@ namespace Core.Controllers
                                 _nFTCardsModel.cards[j].on = NFTConstants.ACTIVE_STASH;
                             }
                         }
-                        TryShowNewNFT(zone, _nFTCardsModel.cards);
+                        TryShowNewNFT(_zone, _nFTCardsModel.cards);
                     }
 
                     if (response.type == "NFT_SET")
@@ -140,10 +140,10 @@ namespace Core.Controllers
 
                     // Tips and equip buttons change only after setup and once both a zone and a
                     // card list are known.
-                    if (zone != "" && _canChangeNFT && _nFTCardsModel.cards != null)
+                    if (_zone != "" && _canChangeNFT && _nFTCardsModel.cards != null)
                     {
-                        _setTipChanger.TryShowTip(zone, _nFTCardsModel.cards);
-                        TrySwitchEquipInteraction(zone);
+                        _setTipChanger.TryShowTip(_zone, _nFTCardsModel.cards);
+                        TrySwitchEquipInteraction(_zone);
                     }
                 }
             }
