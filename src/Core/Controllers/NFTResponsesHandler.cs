@@ -331,13 +331,13 @@ namespace Core.Controllers
             return newList.ToArray();
         }
 
-        private void SetupNFTPanel(NFTPanelSetUpper _nftPanelSetUpper, NFTCardModel[] modelsSetUpper, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace)
+        private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] modelsSetUpper, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace)
         {
-            _nftPanelSetUpper.CreatePages(pagesAmount);
-            _nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, modelsSetUpper, _nFTPanelController, nftPlace, null);
-            _nftPanelSetUpper.SetUpTexts(0, pagesAmount);
-            _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
-            _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
+            nftPanelSetUpper.CreatePages(pagesAmount);
+            nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, modelsSetUpper, _nFTPanelController, nftPlace, null);
+            nftPanelSetUpper.SetUpTexts(0, pagesAmount);
+            nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
+            nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
         }
 
     }
