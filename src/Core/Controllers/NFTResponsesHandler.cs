@@ -331,10 +331,10 @@ namespace Core.Controllers
             return newList.ToArray();
         }
 
-        private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] modelsSetUpper, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace)
+        private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] cardModels, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace)
         {
             nftPanelSetUpper.CreatePages(pagesAmount);
-            nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, modelsSetUpper, _nFTPanelController, nftPlace, null);
+            nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, cardModels, _nFTPanelController, nftPlace, null);
             nftPanelSetUpper.SetUpTexts(0, pagesAmount);
             nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
             nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
