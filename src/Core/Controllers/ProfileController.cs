@@ -45,10 +45,10 @@ namespace Core.Controllers
             // unchanged skin.
             _skin = _provideGameData.GetPlayerCurrentLevel;
 
-            PanelButtonsSetUpper _panelButtonsSetUpper = new PanelButtonsSetUpper(_playerProfileView.PanelButtons.Toggles);
+            PanelButtonsSetUpper panelButtonsSetUpper = new PanelButtonsSetUpper(_playerProfileView.PanelButtons.Toggles);
 
             // Every toggle press goes through SendCommand, which sends only on a real change.
-            _panelButtonsSetUpper.SetUpPanelButtons((int button, bool activate) =>
+            panelButtonsSetUpper.SetUpPanelButtons((int button, bool activate) =>
             {
                 SendCommand();
             });
