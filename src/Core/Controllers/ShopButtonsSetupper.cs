@@ -78,7 +78,7 @@ namespace Core.Controllers
         /// </summary>
         private void SetBuyArtifactsButton(TMPTextButtonView buyButton, SwitchButton confirmButton, ShopArtifactView artifact, bool enoughSpace, bool canBuy, bool buyOne)
         {
-            string equipedId = "";
+            string artifactId = "";
             confirmButton.OnButtonPressed = null;
             buyButton.OnButtonPressed = null;
             // When neither gold nor space stops the purchase, confirm sends the buy command.
@@ -93,12 +93,12 @@ namespace Core.Controllers
                 };
                 confirmButton.OnButtonPressed += () =>
                 {
-                    equipedId = artifact.ArtifactInfo.Id.ToString();
-                    if (equipedId != "")
+                    artifactId = artifact.ArtifactInfo.Id.ToString();
+                    if (artifactId != "")
                     {
                         // The quantity is read when confirm is pressed, so later +/- presses in
                         // the info panel are included.
-                        JSCommandSender.SendCommand("BUY SHOP AF " + equipedId + " " + (buyOne == true ? 1 : buyArtifacts), true);
+                        JSCommandSender.SendCommand("BUY SHOP AF " + artifactId + " " + (buyOne == true ? 1 : buyArtifacts), true);
                     }
                 };
                 return;
