@@ -86,7 +86,7 @@ namespace Core.Controllers
             if (canBuy && enoughSpace)
             {
                 SwitchInteract(buyButton, true);
-                buyButton.Text.color = new ColorConvertor().GetColorFromString("EBAB55");
+                buyButton.Text.color = new ColorConvertor().GetColorFromString(ConstantsColor.ACTIVE_TEXT_CODE);
                 buyButton.OnButtonPressed += () =>
                 {
                     CloseLinkPanels();
@@ -150,7 +150,7 @@ namespace Core.Controllers
                 };
             }
             buyButton.enabled = canOpen;
-            buyButton.Text.color = new ColorConvertor().GetColorFromString(canOpen ? "EBAB55" : "6B697B");
+            buyButton.Text.color = new ColorConvertor().GetColorFromString(canOpen ? ConstantsColor.ACTIVE_TEXT_CODE : ConstantsColor.INACTIVE_TEXT_CODE);
         }
 
         /// <summary>

@@ -284,11 +284,11 @@ namespace Core.Controllers
         {
             if (slotCost <= _provideGameData.GetPiastrs)
             {
-                _stashView.BuySlotButton.Text.color = new ColorConvertor().GetColorFromString("EBAB55");
+                _stashView.BuySlotButton.Text.color = new ColorConvertor().GetColorFromString(ConstantsColor.ACTIVE_TEXT_CODE);
             }
             else
             {
-                _stashView.BuySlotButton.Text.color = new ColorConvertor().GetColorFromString("6B697B");
+                _stashView.BuySlotButton.Text.color = new ColorConvertor().GetColorFromString(ConstantsColor.INACTIVE_TEXT_CODE);
             }
         }
 
