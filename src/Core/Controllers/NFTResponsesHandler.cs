@@ -262,7 +262,7 @@ namespace Core.Controllers
                 for (int i = 0; i < nFTCardViews.Length; i++)
                 {
                     nFTCardViews[i].EquipButton.SwitchInteraction(active);
-                    nFTCardViews[i].EquipButton.Text.color = active ? _colorConvertor.GetColorFromString("FFCC87") : _colorConvertor.GetColorFromString(ConstantsColor.INACTIVE_TEXT_CODE);
+                    nFTCardViews[i].EquipButton.Text.color = active ? _colorConvertor.GetColorFromString("FFCC87") : _colorConvertor.GetColorFromString("6B697B");
                 }
             }
 
