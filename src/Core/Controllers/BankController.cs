@@ -150,11 +150,11 @@ public class BankController
     public void SetupRewardsSlots(BankRewardModel[] bankRewards)
     {
 
-        CreateReports(_bankPanelView.AllRewardsView, bankRewards.Length);
+        CreateRewards(_bankPanelView.AllRewardsView, bankRewards.Length);
         _bankPanelView.AllRewardsView.NoTransactionText.SetActive(false);
         for (int i = 0; i < _bankPanelView.AllRewardsView.RewardSlots.Length; i++)
         {
-            // Slots and rewards must be the same length here; CreateReports resizes the slot array
+            // Slots and rewards must be the same length here; CreateRewards resizes the slot array
             // to the reward count just before.
             SetupReward(_bankPanelView.AllRewardsView.RewardSlots[i], bankRewards[i]);
         }
@@ -163,7 +163,7 @@ public class BankController
         _depositData = new Dictionary<DepositVariants, BankDepositModel>();
     }
 
-    public void CreateReports(AllRewardsView allRewardsView, int rewardsAmount)
+    public void CreateRewards(AllRewardsView allRewardsView, int rewardsAmount)
     {
         int length = allRewardsView.RewardSlots.Length;
         // Shrinking destroys the slots cut off the array; growing makes new instances only for the
@@ -179,15 +179,15 @@ public class BankController
         }
     }
 
-    private void CreateDeposits(DepositView depositView, int rewardsAmount)
+    private void CreateDeposits(DepositView depositView, int depositsAmount)
     {
         int length = depositView.DepositSlots.Length;
-        for (int i = rewardsAmount; i < length; i++)
+        for (int i = depositsAmount; i < length; i++)
         {
             UnityEngine.Object.Destroy(depositView.DepositSlots[i].gameObject);
         }
-        Array.Resize(ref depositView.DepositSlots, rewardsAmount);
-        for (int i = 0; i < rewardsAmount - length; i++)
+        Array.Resize(ref depositView.DepositSlots, depositsAmount);
+        for (int i = 0; i < depositsAmount - length; i++)
         {
             depositView.DepositSlots[length + i] = UnityEngine.Object.Instantiate(depositView.DepositSlotPrefab, depositView.SlotsRoot);
         }
@@ -292,11 +292,11 @@ public class BankController
         float piastrsAmount = 0f;
 
         // A variant with no picks yet has no entry and sums to 0.
-        List<BankRewardModel> bankDepositModel = _depositData.ContainsKey(variant) ? _depositData[variant].transactions : new List<BankRewardModel>();
+        List<BankRewardModel> transactions = _depositData.ContainsKey(variant) ? _depositData[variant].transactions : new List<BankRewardModel>();
 
-        for (int i = 0; i < bankDepositModel.Count; i++)
+        for (int i = 0; i < transactions.Count; i++)
         {
-            piastrsAmount += bankDepositModel[i].Piastrs;
+            piastrsAmount += transactions[i].Piastrs;
         }
         return piastrsAmount;
     }

@@ -37,10 +37,10 @@ namespace Core.Controllers
 
         private int _nftAmount = -1;
         public bool _setuped;
-        private string _equipedNFTAmount = "";
+        private string _equippedNFTIds = "";
 
         private string _imageLink = "";
-        private string zone = "";
+        private string _zone = "";
         private System.Action<NFTCardModel[]> _onImageDownload;
         private WebSpritesLoader _webSpritesLoader;
 
@@ -70,7 +70,7 @@ namespace Core.Controllers
 
                     if (response.zone != null)
                     {
-                        zone = response.zone;
+                        _zone = response.zone;
                     }
 
                     // Dependencies are built only on the first STATE response; later STATE
@@ -98,8 +98,8 @@ namespace Core.Controllers
 
                         _resourcesStorageProvider.GetResourcesStorage.NFTLevels = response.nft.levels;
                         SetEquippedText(equippedNFTAmount);
-                        _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
-                        TryShowNewNFT(zone, response.nft.cards);
+                        _nFTPanelController.TryEquipNFT(_equippedNFTIds);
+                        TryShowNewNFT(_zone, response.nft.cards);
                         ChangeNftStatsView(response.nft.cards);
                         // Each downloaded image raises _onImageDownload, which sets the card images.
                         foreach (NFTCardModel card in response.nft.cards)
@@ -115,7 +115,7 @@ namespace Core.Controllers
                         {
                             _nFTCardsModel.cards[j].on = requestModel.responses[i].nft_set[j].on;
                         }
-                        TryShowNewNFT(zone, _nFTCardsModel.cards);
+                        TryShowNewNFT(_zone, _nFTCardsModel.cards);
                     }
 
                     // A stash response marks the card whose id, as text, matches nft_id; ids with
@@ -129,21 +129,21 @@ namespace Core.Controllers
                                 _nFTCardsModel.cards[j].on = NFTConstants.ACTIVE_STASH;
                             }
                         }
-                        TryShowNewNFT(zone, _nFTCardsModel.cards);
+                        TryShowNewNFT(_zone, _nFTCardsModel.cards);
                     }
 
                     if (response.type == "NFT_SET")
                     {
                         ChangeNftStatsView(response.nft_set);
-                        _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                        _nFTPanelController.TryEquipNFT(_equippedNFTIds);
                     }
 
                     // Tips and equip buttons change only after setup and once both a zone and a
                     // card list are known.
-                    if (zone != "" && _canChangeNFT && _nFTCardsModel.cards != null)
+                    if (_zone != "" && _canChangeNFT && _nFTCardsModel.cards != null)
                     {
-                        _setTipChanger.TryShowTip(zone, _nFTCardsModel.cards);
-                        TrySwitchEquipInteraction(zone);
+                        _setTipChanger.TryShowTip(_zone, _nFTCardsModel.cards);
+                        TrySwitchEquipInteraction(_zone);
                     }
                 }
             }
@@ -203,7 +203,7 @@ namespace Core.Controllers
 
                     SetEquippedText(equippedNFT);
 
-                    _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                    _nFTPanelController.TryEquipNFT(_equippedNFTIds);
                 };
                 _setTipChanger.SetEquipButtonAction(equipBestNFT);
                 _playerProfileView.NFTPanelView.EquipBestNFT.OnButtonPressed = equipBestNFT;
@@ -223,7 +223,7 @@ namespace Core.Controllers
             new PanelButtonsSetUpper(_playerProfileView.PanelButtons.Toggles).SetUpPanelButtons(OnPanelActivate());
             _playerProfileView.CloseButtonView.OnButtonPressed += () =>
             {
-                _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                _nFTPanelController.TryEquipNFT(_equippedNFTIds);
                 _playerProfileView.NFTPanelView.NFTStatsPanel.gameObject.SetActive(false);
             };
             _nFTPanelController.OnEquipedAmountChange += SetEquippedText;
@@ -238,7 +238,7 @@ namespace Core.Controllers
             {
                 _playerProfileView.Panels[button].SetActive(activate);
                 if (activate)
-                    _nFTPanelController.TryEquipNFT(_equipedNFTAmount);
+                    _nFTPanelController.TryEquipNFT(_equippedNFTIds);
             };
         }
 
@@ -275,7 +275,7 @@ namespace Core.Controllers
         {
             // The id list is rebuilt from stored cards, not from the count passed in, so the two
             // can differ when the count comes from another array.
-            _equipedNFTAmount = GetEquippedNFTId();
+            _equippedNFTIds = GetEquippedNFTId();
 
             for (int j = 0; j < _playerProfileView.NFTPanelView.NftEquipedText.Length; j++)
             {
@@ -331,13 +331,13 @@ namespace Core.Controllers
             return newList.ToArray();
         }
 
-        private void SetupNFTPanel(NFTPanelSetUpper _nftPanelSetUpper, NFTCardModel[] modelsSetUpper, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace)
+        private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] cardModels, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace)
         {
-            _nftPanelSetUpper.CreatePages(pagesAmount);
-            _nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, modelsSetUpper, _nFTPanelController, nftPlace, null);
-            _nftPanelSetUpper.SetUpTexts(0, pagesAmount);
-            _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
-            _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
+            nftPanelSetUpper.CreatePages(pagesAmount);
+            nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, cardModels, _nFTPanelController, nftPlace, null);
+            nftPanelSetUpper.SetUpTexts(0, pagesAmount);
+            nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
+            nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
         }
 
     }

@@ -78,7 +78,7 @@ namespace Core.Controllers
         /// </summary>
         private void SetBuyArtifactsButton(TMPTextButtonView buyButton, SwitchButton confirmButton, ShopArtifactView artifact, bool enoughSpace, bool canBuy, bool buyOne)
         {
-            string equipedId = "";
+            string artifactId = "";
             confirmButton.OnButtonPressed = null;
             buyButton.OnButtonPressed = null;
             // When neither gold nor space stops the purchase, confirm sends the buy command.
@@ -86,19 +86,19 @@ namespace Core.Controllers
             if (canBuy && enoughSpace)
             {
                 SwitchInteract(buyButton, true);
-                buyButton.Text.color = new ColorConvertor().GetColorFromString("EBAB55");
+                buyButton.Text.color = new ColorConvertor().GetColorFromString(ConstantsColor.ACTIVE_TEXT_CODE);
                 buyButton.OnButtonPressed += () =>
                 {
                     CloseLinkPanels();
                 };
                 confirmButton.OnButtonPressed += () =>
                 {
-                    equipedId = artifact.ArtifactInfo.Id.ToString();
-                    if (equipedId != "")
+                    artifactId = artifact.ArtifactInfo.Id.ToString();
+                    if (artifactId != "")
                     {
                         // The quantity is read when confirm is pressed, so later +/- presses in
                         // the info panel are included.
-                        JSCommandSender.SendCommand("BUY SHOP AF " + equipedId + " " + (buyOne == true ? 1 : buyArtifacts), true);
+                        JSCommandSender.SendCommand("BUY SHOP AF " + artifactId + " " + (buyOne == true ? 1 : buyArtifacts), true);
                     }
                 };
                 return;
@@ -150,7 +150,7 @@ namespace Core.Controllers
                 };
             }
             buyButton.enabled = canOpen;
-            buyButton.Text.color = new ColorConvertor().GetColorFromString(canOpen ? "EBAB55" : "6B697B");
+            buyButton.Text.color = new ColorConvertor().GetColorFromString(canOpen ? ConstantsColor.ACTIVE_TEXT_CODE : ConstantsColor.INACTIVE_TEXT_CODE);
         }
 
         /// <summary>
