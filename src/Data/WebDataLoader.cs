@@ -39,32 +39,32 @@ namespace Data
                     try
                     {
                         json = asyncOp.webRequest.downloadHandler.text;
-                        var free = JsonConvert.DeserializeObject<StaticArtifactsDataModel>(json).artifacts;
-                        await Load(artefactsInfoStorage, baseUrl, free);
+                        var artifacts = JsonConvert.DeserializeObject<StaticArtifactsDataModel>(json).artifacts;
+                        await Load(artefactsInfoStorage, baseUrl, artifacts);
                         Debug.Log("Downloaded");
                     }
                     catch
                     {
                         www.Abort();
-                        var free = new ArtifactModel[0];
-                        await Load(artefactsInfoStorage, baseUrl, free);
+                        var artifacts = new ArtifactModel[0];
+                        await Load(artefactsInfoStorage, baseUrl, artifacts);
                         Debug.Log("Download failed");
                     }
                 }
             }
         }
-        private async Task Load(ArtifactsInfoStorage artefactsInfoStorage, string baseUrl, ArtifactModel[] free)
+        private async Task Load(ArtifactsInfoStorage artefactsInfoStorage, string baseUrl, ArtifactModel[] artifacts)
         {
             // Images are fetched one at a time, each finishing before the next starts.
-            for (int i = 0; i < free.Length; i++)
+            for (int i = 0; i < artifacts.Length; i++)
             {
-                var artifact = free[i];
+                var artifact = artifacts[i];
                 StaticArtifactInfoModel staticArtifactInfoModel = new StaticArtifactInfoModel();
                 staticArtifactInfoModel.Description = artifact.descr;
                 staticArtifactInfoModel.Title = artifact.title;
                 staticArtifactInfoModel.Type = artifact.type;
                 staticArtifactInfoModel.MaxCount = artifact.max_count;                    
-                staticArtifactInfoModel.Id = free[i].id;
+                staticArtifactInfoModel.Id = artifacts[i].id;
                 // zones is split on commas, e.g. "a,b" gives [a, b]. A null zones throws.
                 staticArtifactInfoModel.UseZones = artifact.zones.Split(new char[] { ',' });
                 var task = _webSpritesLoader.DownloadSprite(baseUrl + artifact.img, "art" + artifact.id);
