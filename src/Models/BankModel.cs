@@ -6,7 +6,7 @@ namespace Models
     /// </summary>
     public class BankModel
     {
-        private int _nft_id = -1;
+        private int _nft_lvl = -1;
         private int _baseTax = 70;
         private int _minimumTax = 10;
         private int _daysMinTax = 10;
@@ -20,9 +20,9 @@ namespace Models
         private float _claim_course=1.7f;
         
         /// <summary>
-        /// nft_lvl reads and writes _nft_id and starts at -1.
+        /// nft_lvl reads and writes _nft_lvl and starts at -1.
         /// </summary>
-        public int nft_lvl { get => _nft_id; set => _nft_id = value; }
+        public int nft_lvl { get => _nft_lvl; set => _nft_lvl = value; }
         public string nft_img { get; set; }
         public BankRewardModel[] rewards { get => _rewards; set=>_rewards=value;}
         public BankDepositModel[] deposits { get; set; }
