@@ -46,7 +46,7 @@ public class ShopResponseHandler : IResponsesHandler
         if (requestModel != null)
         {
             bool isMustUpdateTitle = false;
-            bool isResponseIsWork = false;
+            bool isRebuildNeeded = false;
             if (requestModel.responses != null)
             {
                 int cycles = requestModel.responses.Length;
@@ -59,13 +59,13 @@ public class ShopResponseHandler : IResponsesHandler
                         _shopPanelView.ShopArtifactInventory.CostModifierText.text =
                             $"Cost modifier: x{requestModel.responses[i].shop.cost_mod}";
 
-                        isResponseIsWork = true;
+                        isRebuildNeeded = true;
                     }
 
                     if (requestModel.responses[i].af != null)
                     {
                         _playerArtifacts = requestModel.responses[i].af;
-                        isResponseIsWork = true;
+                        isRebuildNeeded = true;
                     }
 
                     if (requestModel.responses[i].player != null)
@@ -89,7 +89,7 @@ public class ShopResponseHandler : IResponsesHandler
 
                 // A shop or artifact change needs a full rebuild, which also covers the balance; a
                 // balance change alone only refreshes the buttons.
-                if (isResponseIsWork)
+                if (isRebuildNeeded)
                 {
                     shopController = new Core.Controllers.ShopController(_shopPanelView, _shopArtifacts,
                         _playerArtifacts, _artefactsInfoStorage, _provideGameData, _resourcesStorageProvider);
