@@ -45,7 +45,7 @@ public class ShopResponseHandler : IResponsesHandler
     {
         if (requestModel != null)
         {
-            bool isMustUpdateTitle = false;
+            bool isBalanceChanged = false;
             bool isRebuildNeeded = false;
             if (requestModel.responses != null)
             {
@@ -81,7 +81,7 @@ public class ShopResponseHandler : IResponsesHandler
                             if (_piastrs != player.gold)
                             {
                                 _piastrs = player.gold;
-                                isMustUpdateTitle = true;
+                                isBalanceChanged = true;
                             }
                         }
                     }
@@ -98,7 +98,7 @@ public class ShopResponseHandler : IResponsesHandler
                     shopController.SetUpButtons();
                     shopController.SetUpButtonDependencies();
                 }
-                else if (isMustUpdateTitle)
+                else if (isBalanceChanged)
                 {
                     // A balance-only response can arrive before any shop response, so the
                     // controller may not exist yet.
