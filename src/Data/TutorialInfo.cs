@@ -22,9 +22,9 @@ namespace Data
         public void TutorialCompleted(TutorialVariants variant)
         {
             TutorialStats[variant] = "1";
-            LoadData();
+            SendTutorialInfo();
         }
-        private void LoadData()
+        private void SendTutorialInfo()
         {
             var request = "TUTORS ";
             // One character per enum value, with "0" for missing ones. E.g. 1,0,1,0,0 gives
