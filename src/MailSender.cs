@@ -45,13 +45,13 @@ public class MailSender
 
             if (www.downloadHandler.text != null)
             {
-                string sendMessage = www.downloadHandler.text; //Активность почты.
+                string reply = www.downloadHandler.text; //Активность почты.
 
                 Debug.Log(www.downloadHandler.text);
                 
                 // The server signals failure by a reply starting with "ERROR"; any other reply, an
                 // empty one included, counts as success.
-                if (sendMessage.StartsWith("ERROR"))
+                if (reply.StartsWith("ERROR"))
                 {
                     exeptionText.text = "<color=#BF656A>Error</color>";
                 }
