@@ -230,24 +230,24 @@ public class StashResponseHandler : IResponsesHandler
     /// <summary>
     /// Pages are created before they are filled; texts and swipe buttons start from page 0.
     /// </summary>
-    private void SetupNFTPanel(NFTPanelSetUpper _nftPanelSetUpper, NFTCardModel[] modelsSetUpper, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace = null)
+    private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] modelsSetUpper, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace = null)
     {
-        NFTPanelController _panelController =
+        NFTPanelController panelController =
             new NFTPanelController();
 
-        var _nftButtonsSetupper = new NFTStashButtonsSetupper(nFTPanelView);
+        var nftButtonsSetupper = new NFTStashButtonsSetupper(nFTPanelView);
 
         //Pagination setUp
-        _nftPanelSetUpper.CreatePages(pagesAmount);
-        _nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, modelsSetUpper,
-            _panelController, nftPlace, _stashArtifacts.nft_id.ToString());
+        nftPanelSetUpper.CreatePages(pagesAmount);
+        nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, modelsSetUpper,
+            panelController, nftPlace, _stashArtifacts.nft_id.ToString());
 
-        _nftPanelSetUpper.SetUpTexts(0, pagesAmount);
-        _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
-        _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
+        nftPanelSetUpper.SetUpTexts(0, pagesAmount);
+        nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
+        nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
         //Pagination setUp
 
-        _nftButtonsSetupper.Setup(nFTPanelView, _stashArtifacts,
+        nftButtonsSetupper.Setup(nFTPanelView, _stashArtifacts,
             _resourcesStorageProvider.GetResourcesStorage.NFTLevels);
     }
 }
