@@ -162,7 +162,7 @@ public class StashResponseHandler : IResponsesHandler
 
         NFTCardModel [] removedUsedNFT  = RemoveUsedNFT(cards);
         // Ceiling division: 18 cards give 2 pages, 19 give 3.
-        int pagesAmount = ((float)removedUsedNFT.Length / (float)PAGE_NFT_AMOUNT) - (int)(removedUsedNFT.Length / PAGE_NFT_AMOUNT) ==
+        int pagesAmount = ((float)removedUsedNFT.Length / PAGE_NFT_AMOUNT) - (removedUsedNFT.Length / PAGE_NFT_AMOUNT) ==
                               0
             ? removedUsedNFT.Length / PAGE_NFT_AMOUNT
             : removedUsedNFT.Length / PAGE_NFT_AMOUNT + 1;
