@@ -109,8 +109,7 @@ namespace Data
                         // Low quality compression, applied after filter and wrap are set.
                         txtr.Compress(false);
 
-                        var sprite = Sprite.Create(txtr, new Rect(0, 0, txtr.width, txtr.height), new Vector2(0.5f, 0.5f), 100);
-                        return sprite;
+                        return Sprite.Create(txtr, new Rect(0, 0, txtr.width, txtr.height), new Vector2(0.5f, 0.5f), 100);
                     }
                     catch
                     {
