@@ -230,7 +230,7 @@ public class StashResponseHandler : IResponsesHandler
     /// <summary>
     /// Pages are created before they are filled; texts and swipe buttons start from page 0.
     /// </summary>
-    private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] cards, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace = null)
+    private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] cardModels, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace = null)
     {
         NFTPanelController panelController =
             new NFTPanelController();
@@ -239,7 +239,7 @@ public class StashResponseHandler : IResponsesHandler
 
         //Pagination setUp
         nftPanelSetUpper.CreatePages(pagesAmount);
-        nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, cards,
+        nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, cardModels,
             panelController, nftPlace, _stashArtifacts.nft_id.ToString());
 
         nftPanelSetUpper.SetUpTexts(0, pagesAmount);
