@@ -162,7 +162,7 @@ public class StashResponseHandler : IResponsesHandler
 
         NFTCardModel [] removedUsedNFT  = RemoveUsedNFT(cards);
         // Ceiling division: 18 cards give 2 pages, 19 give 3.
-        int pagesAmount = ((float)removedUsedNFT.Length / (float)PAGE_NFT_AMOUNT) - (int)(removedUsedNFT.Length / PAGE_NFT_AMOUNT) ==
+        int pagesAmount = ((float)removedUsedNFT.Length / PAGE_NFT_AMOUNT) - (removedUsedNFT.Length / PAGE_NFT_AMOUNT) ==
                               0
             ? removedUsedNFT.Length / PAGE_NFT_AMOUNT
             : removedUsedNFT.Length / PAGE_NFT_AMOUNT + 1;
@@ -230,24 +230,24 @@ public class StashResponseHandler : IResponsesHandler
     /// <summary>
     /// Pages are created before they are filled; texts and swipe buttons start from page 0.
     /// </summary>
-    private void SetupNFTPanel(NFTPanelSetUpper _nftPanelSetUpper, NFTCardModel[] modelsSetUpper, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace = null)
+    private void SetupNFTPanel(NFTPanelSetUpper nftPanelSetUpper, NFTCardModel[] cardModels, NFTPanelView nFTPanelView, int pagesAmount, string nftPlace = null)
     {
-        NFTPanelController _panelController =
+        NFTPanelController panelController =
             new NFTPanelController();
 
-        var _nftButtonsSetupper = new NFTStashButtonsSetupper(nFTPanelView);
+        var nftButtonsSetupper = new NFTStashButtonsSetupper(nFTPanelView);
 
         //Pagination setUp
-        _nftPanelSetUpper.CreatePages(pagesAmount);
-        _nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, modelsSetUpper,
-            _panelController, nftPlace, _stashArtifacts.nft_id.ToString());
+        nftPanelSetUpper.CreatePages(pagesAmount);
+        nftPanelSetUpper.SetUpPages(PAGE_NFT_AMOUNT, cardModels,
+            panelController, nftPlace, _stashArtifacts.nft_id.ToString());
 
-        _nftPanelSetUpper.SetUpTexts(0, pagesAmount);
-        _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
-        _nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
+        nftPanelSetUpper.SetUpTexts(0, pagesAmount);
+        nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeRightButton, pagesAmount, true);
+        nftPanelSetUpper.SetSwipeButton(nFTPanelView.SwipeLeftButton, pagesAmount, false);
         //Pagination setUp
 
-        _nftButtonsSetupper.Setup(nFTPanelView, _stashArtifacts,
+        nftButtonsSetupper.Setup(nFTPanelView, _stashArtifacts,
             _resourcesStorageProvider.GetResourcesStorage.NFTLevels);
     }
 }
