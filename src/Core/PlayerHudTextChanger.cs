@@ -91,9 +91,9 @@ namespace Core
         /// <summary>
         /// Example: 45 out of a maximum of 60 gives "HP:  45 (75 %)".
         /// </summary>
-        string GetValueText(string valueName, float minValue, float maxValue)
+        string GetValueText(string valueName, float value, float maxValue)
         {
-            return $"{valueName} {minValue} ({(minValue * 100 / maxValue).ToString("0")} %)";
+            return $"{valueName} {value} ({(value * 100 / maxValue).ToString("0")} %)";
         }
 
         int GetPreviousPortHop(int currentHop)
