@@ -125,13 +125,13 @@ namespace Core
                 // earlier in the same batch.
                 if (requestModel.responses[i].type == "NFT_SET")
                 {
-                    int value = 0;
+                    int activeShips = 0;
                     for (int j = 0; j < response.nft_set.Length; j++)
                     {
-                        value += response.nft_set[j].on == NFTConstants.ACTIVE_SHIP ? 1 : 0;
+                        activeShips += response.nft_set[j].on == NFTConstants.ACTIVE_SHIP ? 1 : 0;
                     }
 
-                    _loadGameData.SetPlayerMaxLevel(value);
+                    _loadGameData.SetPlayerMaxLevel(activeShips);
                 }
 
                 if (requestModel.responses[i].type == "WIN")
